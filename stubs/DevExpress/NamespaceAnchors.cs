@@ -1,0 +1,24 @@
+// Stand-in for DevExpress: namespaces that the module imports and that hold no stand-in type of their own.
+namespace DevExpress.Data { internal static class NamespaceAnchor { } }
+namespace DevExpress.Data.Filtering { internal static class NamespaceAnchor { } }
+namespace DevExpress.Utils { internal static class NamespaceAnchor { } }
+namespace DevExpress.Utils.Drawing { internal static class NamespaceAnchor { } }
+namespace DevExpress.Utils.Menu { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraBars { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraBars.Localization { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraEditors { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraEditors.Controls { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraEditors.Repository { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Columns { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.FilterEditor { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.BandedGrid { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.Base { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.Columns { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.Grid { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraGrid.Views.Layout { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraPrinting { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraReports.UI { internal static class NamespaceAnchor { } }
+namespace DevExpress.XtraScheduler { internal static class NamespaceAnchor { } }
