@@ -1,0 +1,24 @@
+using Quest.Tuning.Oracle.Inspector;
+using Xunit;
+
+namespace Quest.Tuning.Oracle.Inspector.Tests
+{
+    public class LocalizeColumnTests
+    {
+        [Fact]
+        public void ColumnNamesTurnIntoDisplayNamesAndBack()
+        {
+            Assert.Equal("Buffer Gets/Executions", LocalizeColumn.ToDisplay("BUFFER_GETS/EXECUTIONS"));
+            Assert.Equal("BUFFER_GETS/EXECUTIONS", LocalizeColumn.ToReal("Buffer Gets/Executions"));
+            // Two keys with one display text map back to the one added last.
+            Assert.Equal("COMMAND_TYPE", LocalizeColumn.ToReal(LocalizeColumn.ToDisplay("COMMAND TYPE")));
+        }
+
+        [Fact]
+        public void UnknownNamesPassThrough()
+        {
+            Assert.Equal("MY_OWN_COLUMN", LocalizeColumn.ToDisplay("MY_OWN_COLUMN"));
+            Assert.Equal("My Column", LocalizeColumn.ToReal("My Column"));
+        }
+    }
+}
