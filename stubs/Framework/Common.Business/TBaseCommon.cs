@@ -1,21 +1,22 @@
-// Stand-in for the program's framework (Quest.Tuning.Common.Business): the program's modules, and the
-// answer of a connection profile check.
+// Stand-in for the program's framework (Quest.Tuning.Common.Business): the product's modules and the outcome of
+// validating a connection profile.
 namespace Quest.Tuning.Common.Business
 {
-    public static class TBaseCommon
+    public static partial class TBaseCommon
     {
-        public enum ConnectionValidationFlag
-        {
-            Valid,
-            NotFound,
-            CannotConnect
-        }
-
         public enum ProductModule
         {
             Inspector,
             SQLInspector,
             Comparison
+        }
+
+        /// <summary>Valid is 0: callers test "!= 0" for a failed validation.</summary>
+        public enum ConnectionValidationFlag
+        {
+            Valid = 0,
+            ProfileNotFound,
+            ConnectFailed
         }
     }
 }
