@@ -11,14 +11,14 @@ namespace Quest.Tuning.Common
         {
             TLogMessage.SendError(LogCategory.MethodInvocationError, string.Format("{0}.{1} ({2}): {3}", aClass, aMethod, aModule, aMessage));
             if (aShow)
-                MessageBox.Show(aMessage, aModule, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Quest.Tuning.MessageBox.ShowMessage.Error(aMessage, aModule, MessageBoxButtons.OK);
         }
 
         public static void SetExceptionMessage(string aClass, string aMethod, string aModule, string aMessage, bool aShow, string aCallStack)
         {
             SetErrorMessage(aClass, aMethod, aModule, aMessage + "\r\n" + aCallStack, false);
             if (aShow)
-                MessageBox.Show(aMessage, aModule, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Quest.Tuning.MessageBox.ShowMessage.Error(aMessage, aModule, MessageBoxButtons.OK);
         }
     }
 }
