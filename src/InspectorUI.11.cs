@@ -46,7 +46,7 @@ namespace Quest.Tuning.Oracle.Inspector
         private class TListOfJobProcessing : TListOfElement<TInspectorJobProcessing>
         {
             public TListOfJobProcessing() : base() { }
-            public TListOfJobProcessing(TInspectorJobProcessing[] aElement)
+            public TListOfJobProcessing(params TInspectorJobProcessing[] aElement)
                 : base(aElement) { }
 
         }

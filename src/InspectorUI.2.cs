@@ -116,7 +116,6 @@ namespace Quest.Tuning.Oracle.Inspector
             ucExplainPlan1.ClearDBMSXPlan();
         }
 
-        private delegate void delegate_GeneralProc();
         #endregion
 
         #region Group Changed

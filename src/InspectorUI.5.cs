@@ -136,7 +136,7 @@ namespace Quest.Tuning.Oracle.Inspector
 
                     switch (SQLDetail.PlanStatus)
 					{
-						case TInspExecutionPlanStatus.OK:
+						case TInspExecutionPlanStatus.Available:
 							ucExplainPlan1.Xml = SQLDetail.SQLPlan;
                             ucExplainPlan1.ActualDBMSXPlan = SQLDetail.DBMSXPlan;
 

@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business;
+using Quest.Tuning.Common.Business.DebugLog;
 using Quest.Tuning.Common.DebugLog;
 using Quest.Tuning.Common.Foundation;
 using Quest.Tuning.Common.TypeExtension;

@@ -204,6 +204,7 @@ namespace Quest.Tuning.Oracle.Inspector
                     result = ActionOnControllerReturn_GetGroups_Completed();
                     break;
                 case TInspectorControllerAction.GetGroups_CannotBeRetrieved:
+                case TInspectorControllerAction.GetGroups_CannotDispatchToRetrieve:
                     result = ActionOnControllerReturn_GetGroups_CannotBeRetrieved(aObject);
                     break;
                 case TInspectorControllerAction.AddJobs_Wait:
@@ -228,6 +229,7 @@ namespace Quest.Tuning.Oracle.Inspector
                     result = ActionOnControllerReturn_GetJobs_Completed(aObject);
                     break;
                 case TInspectorControllerAction.GetJobs_CannotBeRetrieved:
+                case TInspectorControllerAction.GetJobs_CannotDispatchToRetrieve:
                     result = ActionOnControllerReturn_GetJobs_CannotBeRetrieved(aObject);
                     break;
                 case TInspectorControllerAction.GetJobSQLs_Completed:
@@ -283,6 +285,7 @@ namespace Quest.Tuning.Oracle.Inspector
                     result = ActionOnControllerReturn_DeleteJobs_Completed(aObject);
                     break;
                 case TInspectorControllerAction.DeleteJobs_CannotBeRetrieved:
+                case TInspectorControllerAction.DeleteJobs_CannotDispatchToRetrieve:
                     result = ActionOnControllerReturn_DeleteJobs_CannotBeRetrieved(aObject);
                     break;
                 case TInspectorControllerAction.AbortInspect_Completed:

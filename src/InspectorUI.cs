@@ -474,7 +474,7 @@ namespace Quest.Tuning.Oracle.Inspector
 			return result;
 		}
 
-		private bool HasJobInStatus(TActionScope aActionScope, TInspJobStatus[] aJobStatus)
+		private bool HasJobInStatus(InspectorUI.TInspJobActionScope aActionScope, TInspJobStatus[] aJobStatus)
 		{
 			bool result = false;
 			TInspJobStatus tInspJobStatus = TInspJobStatus.isUndefined;
@@ -485,7 +485,7 @@ namespace Quest.Tuning.Oracle.Inspector
 				{
 					// Rows are matched only when the scope is Current; for any other scope the
 					// loop finds nothing and the method returns false.
-					bool flag2 = dataRow != null && dataRow.RowState != DataRowState.Detached && dataRow.RowState != DataRowState.Deleted && aActionScope == TActionScope.Current;
+					bool flag2 = dataRow != null && dataRow.RowState != DataRowState.Detached && dataRow.RowState != DataRowState.Deleted && aActionScope == InspectorUI.TInspJobActionScope.Current;
 					if (flag2)
 					{
 						bool flag3 = dataRow.RowState != DataRowState.Detached && dataRow.RowState != DataRowState.Deleted;

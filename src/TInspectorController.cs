@@ -370,7 +370,7 @@ namespace Quest.Tuning.Oracle.Inspector
                 case TMessageType.ActionInProcess:
                     if (IsErrorStatusReturn(aXML))
                     {
-                        ExecuteInUI(TInspectorControllerAction.GetJobSQLs_CannotBeRetrieved, null);
+                        ExecuteInUI(TInspectorControllerAction.GetJobSQLs_CannotBeRetrieved, aGroup);
                     }
                     else
                     {
