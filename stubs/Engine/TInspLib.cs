@@ -7,6 +7,7 @@
 // SQL from the database by each job's criteria and keeps it with TInspStore.AddJobSQLs.
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Xml;
 using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business;
@@ -54,7 +55,7 @@ namespace QTInspLib
                     XmlElement lGroups = NewDocument("Groups");
                     foreach (XmlElement lGroup in aStore.DocumentElement.SelectNodes("Group"))
                         Append(lGroups, Strip(lGroup, "Jobs"));
-                    aReplies.Add(lGroups.OuterXml);
+                    aReplies.Add(Out(lGroups));
                     break;
                 case "AddGroup":
                     {
@@ -63,7 +64,7 @@ namespace QTInspLib
                         SetValue(lGroup, "GroupID", NextID(aStore, "NextGroupID"));
                         aStore.DocumentElement.AppendChild(lGroup);
                         TInspStore.SaveGroups(aStore);
-                        aReplies.Add(lGroup.OuterXml);
+                        aReplies.Add(Out(lGroup));
                     }
                     break;
                 case "ModifyGroup":
@@ -77,7 +78,7 @@ namespace QTInspLib
                             foreach (XmlElement lJob in lGroup.SelectNodes("Jobs/Job"))
                                 ClearSQLs(lJob);
                         Overlay(lGroup, lChange, "GroupID", "Jobs");
-                        aReplies.Add(Strip(lGroup, "Jobs").OuterXml);
+                        aReplies.Add(Out(Strip(lGroup, "Jobs")));
                     }
                     TInspStore.SaveGroups(aStore);
                     break;
@@ -88,11 +89,11 @@ namespace QTInspLib
                             TInspStore.DeleteSQLs(Value(lJob, "JobID"));
                         aStore.DocumentElement.RemoveChild(lGroup);
                         TInspStore.SaveGroups(aStore);
-                        aReplies.Add(Strip(lGroup, "Jobs").OuterXml);
+                        aReplies.Add(Out(Strip(lGroup, "Jobs")));
                     }
                     break;
                 case "GetGroupJobs":
-                    aReplies.Add(JobList(FindGroup(aStore, aPayload).SelectNodes("Jobs/Job")).OuterXml);
+                    aReplies.Add(Out(JobList(FindGroup(aStore, aPayload).SelectNodes("Jobs/Job"))));
                     break;
                 case "CheckSQLs":
                     {
@@ -100,7 +101,7 @@ namespace QTInspLib
                         foreach (XmlElement lJob in FindGroup(aStore, aPayload).SelectNodes("Jobs/Job"))
                             if (TInspStore.LoadSQLs(Value(lJob, "JobID")).DocumentElement.SelectNodes("SQL").Count > 0)
                                 lWithSQL.Add(lJob);
-                        aReplies.Add(JobList(lWithSQL).OuterXml);
+                        aReplies.Add(Out(JobList(lWithSQL)));
                     }
                     break;
                 case "AddJob":
@@ -119,7 +120,7 @@ namespace QTInspLib
                             lAdded.Add(lJob);
                         }
                         TInspStore.SaveGroups(aStore);
-                        aReplies.Add(JobList(lAdded).OuterXml);
+                        aReplies.Add(Out(JobList(lAdded)));
                     }
                     break;
                 case "ModifyJobs":
@@ -133,7 +134,7 @@ namespace QTInspLib
                             lModified.Add(lJob);
                         }
                         TInspStore.SaveGroups(aStore);
-                        aReplies.Add(JobList(lModified).OuterXml);
+                        aReplies.Add(Out(JobList(lModified)));
                     }
                     break;
                 case "DeleteJobs":
@@ -149,7 +150,7 @@ namespace QTInspLib
                                     lDeleted.Add(lJob);
                                 }
                         TInspStore.SaveGroups(aStore);
-                        aReplies.Add(JobList(lDeleted).OuterXml);
+                        aReplies.Add(Out(JobList(lDeleted)));
                     }
                     break;
                 case "GetJobSQLs":
@@ -165,7 +166,7 @@ namespace QTInspLib
                             foreach (XmlElement lSQL in TInspStore.LoadSQLs(Value(lJob, "JobID")).DocumentElement.SelectNodes("SQL"))
                                 Append(lSQLs, ListForm(lSQL));
                         }
-                        aReplies.Add(lReply.OuterXml);
+                        aReplies.Add(Out(lReply));
                     }
                     break;
                 case "GetSQLDetail":
@@ -188,7 +189,7 @@ namespace QTInspLib
                                     Append(lSQLs, lSQL);
                             }
                         }
-                        aReplies.Add(lReply.OuterXml);
+                        aReplies.Add(Out(lReply));
                     }
                     break;
                 case "ModifyJobSQL":
@@ -207,7 +208,7 @@ namespace QTInspLib
                             XmlElement lColumn = lColumns == null ? null : (XmlElement)lColumns.SelectSingleNode("Column[@ColName='USER COMMENTS']");
                             if (lColumn != null)
                                 lColumn.SetAttribute("ColValue", lComment);
-                            aReplies.Add(ListForm(lSQL).OuterXml);
+                            aReplies.Add(Out(ListForm(lSQL)));
                         }
                         TInspStore.SaveSQLs(lJobID, lKept);
                     }
@@ -220,16 +221,16 @@ namespace QTInspLib
                         XmlElement lGroup = FindGroup(aStore, aPayload);
                         XmlElement lAsked = (XmlElement)aPayload.SelectSingleNode("Jobs/Job");
                         if (aName == "ChangeGroup" || lAsked == null)
-                            aReplies.Add(Strip(lGroup, "Jobs").OuterXml);
+                            aReplies.Add(Out(Strip(lGroup, "Jobs")));
                         else if (aName == "ChangeJob")
-                            aReplies.Add(FindJob(aStore, aPayload, lAsked).OuterXml);
+                            aReplies.Add(Out(FindJob(aStore, aPayload, lAsked)));
                         else
                         {
                             string lSQLID = Value((XmlElement)lAsked.SelectSingleNode("SQLs/SQL"), "SQLID");
                             XmlElement lSQL = FindSQL(TInspStore.LoadSQLs(Value(FindJob(aStore, aPayload, lAsked), "JobID")), lSQLID);
                             if (lSQL == null)
                                 throw new Exception("QTInspLib: no SQL " + lSQLID);
-                            aReplies.Add(ListForm(lSQL).OuterXml);
+                            aReplies.Add(Out(ListForm(lSQL)));
                         }
                     }
                     break;
@@ -337,6 +338,16 @@ namespace QTInspLib
                     aTarget.RemoveChild(lOld);
                 aTarget.AppendChild(aTarget.OwnerDocument.ImportNode(lChild, true));
             }
+        }
+
+        /// <summary>Indented: the module's readers read a whole element and then step on with Read, which
+        /// must land on whitespace, not on the next element.</summary>
+        private static string Out(XmlElement aElement)
+        {
+            StringBuilder lOut = new StringBuilder();
+            using (XmlWriter lWriter = XmlWriter.Create(lOut, TXMLOperator.InterWriteSettings))
+                aElement.WriteTo(lWriter);
+            return lOut.ToString();
         }
 
         private static XmlElement NewDocument(string aRoot)
