@@ -3,8 +3,8 @@
 // one reply per group, job list, job or SQL, then the end of the command, <Message
 // MessageType="ActionCompleted"/>, or an error document (TNonDispatchCOMError) followed by <Message
 // MessageType="ActionError"/>. Groups, jobs and their SQL are kept in TInspStore.
-// Running a job (RunJob, UpdateAbortedJob, CreateBMFScript, SendToUIAorAIM) is not here yet: it collects
-// SQL from the database by each job's criteria and keeps it with TInspStore.AddJobSQLs.
+// Running a job (RunJob, UpdateAbortedJob, CreateBMFScript, SendToUIAorAIM) is not here yet; its place is
+// marked in Execute.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -29,6 +29,17 @@ namespace QTInspLib
                     throw new Exception("QTInspLib: not a command: " + lCommand.DocumentElement.Name);
                 string lName = lCommand.DocumentElement.GetAttribute("Name");
                 XmlElement lPayload = FirstElement(lCommand.DocumentElement);
+                switch (lName)
+                {
+                    case "RunJob":
+                    case "UpdateAbortedJob":
+                    case "CreateBMFScript":
+                    case "SendToUIAorAIM":
+                        // Running a job: it collects SQL from the database by the job's criteria,
+                        // replies as it goes (the job with its InspStatus and Processed), keeps the SQL
+                        // with TInspStore.AddJobSQLs, and holds TInspStore.Lock only between replies.
+                        throw new Exception("QTInspLib: the command " + lName + " is not available here yet");
+                }
                 // The store is not held while the replies go out: a reply may wait for the UI thread,
                 // which may itself be waiting for the engine.
                 lock (TInspStore.Lock)
@@ -235,7 +246,7 @@ namespace QTInspLib
                     }
                     break;
                 default:
-                    throw new Exception("QTInspLib: the command " + aName + " is not available here yet");
+                    throw new Exception("QTInspLib: no command " + aName);
             }
         }
 
