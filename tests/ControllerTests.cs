@@ -181,7 +181,7 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         public void AnEngineErrorOnAddGroupIsShownAndGivesNull()
         {
             List<string> lShown = new List<string>();
-            ShowMessage.Answer = (aText, aButtons) => { lShown.Add(aText); return DialogResult.OK; };
+            ShowMessage.OnShow = (aKind, aText) => { lShown.Add(aKind + ": " + aText); return DialogResult.OK; };
             try
             {
                 AddGroup("Twice");
@@ -189,9 +189,9 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             }
             finally
             {
-                ShowMessage.Answer = null;
+                ShowMessage.OnShow = null;
             }
-            Assert.Equal(rcInspectorUI.FailedToCreateAGroup + "QTInspLib: a group named Twice exists already", lShown.Single());
+            Assert.Equal("Error: " + rcInspectorUI.FailedToCreateAGroup + "QTInspLib: a group named Twice exists already", lShown.Single());
         }
 
         [Fact]
