@@ -14,8 +14,8 @@ using Xunit;
 namespace Quest.Tuning.Oracle.Inspector.Tests
 {
     /// <summary>The controller is a singleton: all tests share it and the one recording UI it was made with.
-    /// Each test gets an empty engine store (a fresh settings folder).</summary>
-    public class ControllerTests
+    /// Each test gets an empty engine store (a fresh folder).</summary>
+    public class ControllerTests : IDisposable
     {
         private static readonly List<KeyValuePair<TInspectorControllerAction, object>> FUI = new List<KeyValuePair<TInspectorControllerAction, object>>();
         private static readonly TInspectorController FController = TInspectorController.GetInspectorController((aAction, aObject) =>
@@ -28,11 +28,18 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             return null;
         });
 
+        private readonly string FStore = Path.Combine(Path.GetTempPath(), "InspectorEngineTests", Guid.NewGuid().ToString());
+
         public ControllerTests()
         {
-            Environment.SetEnvironmentVariable("INSPECTOR_SETTINGS", Path.Combine(Path.GetTempPath(), "InspectorTests", Guid.NewGuid().ToString()));
+            Environment.SetEnvironmentVariable("INSPECTOR_ENGINE_STORE", FStore);
             lock (FUI)
                 FUI.Clear();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(FStore, true);
         }
 
         private static List<KeyValuePair<TInspectorControllerAction, object>> WaitFor(TInspectorControllerAction aLast)

@@ -1,10 +1,10 @@
 // Stand-in for the native inspection engine QTInspLib.dll: its store. Groups, their jobs and each job's
-// collected SQL outlive the program as XML files in the folder QTInspLib of the settings folder
-// (TStandInSettings: the environment variable INSPECTOR_SETTINGS, by default in the user's application
-// data folder):
+// collected SQL outlive the program as XML files in the folder that the environment variable
+// INSPECTOR_ENGINE_STORE names, by default QTInspLib in the settings folder (TStandInSettings):
 //   Groups.xml       <Store NextGroupID=".." NextJobID=".."><Group>..<Jobs><Job>..</Job></Jobs></Group></Store>
 //   SQLs_<JobID>.xml <SQLs><SQL>..</SQL></SQLs>, each SQL as the module's InspSQL reads it (SQLID, SQLStat
 //                    columns, SQLText, SQLPlan, DBMSXPlan, UserComment).
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
@@ -18,7 +18,13 @@ namespace QTInspLib
 
         public static string Folder
         {
-            get { return Directory.CreateDirectory(Path.Combine(TStandInSettings.Folder, "QTInspLib")).FullName; }
+            get
+            {
+                string lFolder = Environment.GetEnvironmentVariable("INSPECTOR_ENGINE_STORE");
+                if (string.IsNullOrEmpty(lFolder))
+                    lFolder = Path.Combine(TStandInSettings.Folder, "QTInspLib");
+                return Directory.CreateDirectory(lFolder).FullName;
+            }
         }
 
         internal static XmlDocument LoadGroups()
