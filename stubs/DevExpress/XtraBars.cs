@@ -356,6 +356,7 @@ namespace DevExpress.XtraBars
             {
                 FStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, CanOverflow = true };
                 FStrip.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) Manager.ShowToolbarsMenu(FStrip.PointToScreen(e.Location)); };
+                FStrip.SizeChanged += (s, e) => FitDockControl();
             }
             FStrip.Dock = lSide == System.Windows.Forms.DockStyle.Left || lSide == System.Windows.Forms.DockStyle.Right ? lSide : System.Windows.Forms.DockStyle.Top;
             FStrip.LayoutStyle = FStrip.Dock == System.Windows.Forms.DockStyle.Top ? ToolStripLayoutStyle.HorizontalStackWithOverflow : ToolStripLayoutStyle.VerticalStackWithOverflow;
@@ -371,7 +372,7 @@ namespace DevExpress.XtraBars
             BarDockControl lDock = FStrip == null ? null : FStrip.Parent as BarDockControl;
             if (lDock == null) return;
             bool lHorizontal = lDock.Dock == System.Windows.Forms.DockStyle.Top || lDock.Dock == System.Windows.Forms.DockStyle.Bottom;
-            int lSize = lDock.Controls.OfType<ToolStrip>().Where(s => s.Visible).Sum(s => lHorizontal ? s.PreferredSize.Height : s.PreferredSize.Width);
+            int lSize = Manager.Bars.Where(b => b.FStrip != null && b.FStrip.Parent == lDock && b.FVisible).Sum(b => lHorizontal ? b.FStrip.Height : b.FStrip.Width);
             if (lHorizontal) lDock.Height = lSize; else lDock.Width = lSize;
         }
     }

@@ -424,6 +424,7 @@ namespace DevExpress.XtraGrid.Views.Base
         #region binding
         internal override void OnDataSourceChanged()
         {
+            if (FInitCount > 0) return;
             DataTable lTable = GridControl == null ? null : DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
             if (lTable != FTable || (lTable != null && FRows == null))
             {
@@ -957,7 +958,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn lColumn = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (lColumn == null) return;
             bool lSelected = (e.State & DataGridViewElementStates.Selected) != 0;
-            e.PaintBackground(e.ClipBounds, lSelected);
+            using (Brush lBack = new SolidBrush(lSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(lBack, e.CellBounds);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             AppearanceObject lAppearance = new AppearanceObject();
             lAppearance.ForeColor = lSelected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             lAppearance.BackColor = lSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
