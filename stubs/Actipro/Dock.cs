@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
+using DevExpress.Utils;
 
 namespace ActiproSoftware.UIStudio.Dock
 {
@@ -85,6 +86,7 @@ namespace ActiproSoftware.UIStudio.Dock
             get { return FDockManager; }
             set { if (FDockManager != null) FDockManager.ToolWindows.Remove(this); FDockManager = value; if (value != null) value.ToolWindows.Add(this); }
         }
+        public override Rectangle DisplayRectangle { get { return PaddingLayout.Apply(base.DisplayRectangle, Padding); } }
         public string Key { get; set; } = "";
         public int ImageIndex { get; set; } = -1;
         internal bool IsClosed { get; private set; }
@@ -129,6 +131,7 @@ namespace ActiproSoftware.UIStudio.Dock
         private readonly List<ToolWindow> FWindows = new List<ToolWindow>();
         public ToolWindowContainer() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
 
+        public override Rectangle DisplayRectangle { get { return PaddingLayout.Apply(base.DisplayRectangle, Padding); } }
         private List<ToolWindow> OpenWindows { get { return FWindows.Where(w => !w.IsClosed).ToList(); } }
 
         protected override void OnControlAdded(ControlEventArgs e)

@@ -40,6 +40,7 @@ namespace ActiproSoftware.SyntaxEditor
             SelectedView = new EditorView(FBox);
         }
 
+        protected override Size DefaultSize { get { return new Size(300, 200); } }
         public Document Document { get; private set; }
         public EditorView SelectedView { get; private set; }
         public override string Text { get { return FBox.Text; } set { FBox.Text = value ?? ""; } }

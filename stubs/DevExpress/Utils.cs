@@ -164,6 +164,19 @@ namespace DevExpress.Utils
     }
 }
 
+namespace DevExpress.Utils
+{
+    // Mono lays out docked children of a plain Control without its Padding; the containers below take it off their DisplayRectangle there.
+    internal static class PaddingLayout
+    {
+        private static readonly bool FOnMono = Type.GetType("Mono.Runtime") != null;
+        public static Rectangle Apply(Rectangle aRect, Padding aPadding)
+        {
+            return FOnMono ? new Rectangle(aRect.X + aPadding.Left, aRect.Y + aPadding.Top, aRect.Width - aPadding.Horizontal, aRect.Height - aPadding.Vertical) : aRect;
+        }
+    }
+}
+
 namespace DevExpress.Utils.Drawing
 {
     public class GraphicsCache

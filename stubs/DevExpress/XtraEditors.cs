@@ -36,6 +36,8 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; private set; }
         public BorderStyles BorderStyle { get { return FBorderStyle; } set { FBorderStyle = value; Invalidate(); } }
+        public override Rectangle DisplayRectangle { get { return PaddingLayout.Apply(base.DisplayRectangle, Padding); } }
+        protected override Size DefaultSize { get { return new Size(200, 100); } }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -75,6 +77,7 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItem Properties { get { return FProperties; } }
+        protected override Size DefaultSize { get { return new Size(100, 20); } }
         public bool AutoSizeInLayoutControl { get; set; }
         protected virtual RepositoryItem CreateProperties() { return new RepositoryItem(); }
         protected virtual Control CreateInner() { return null; }
@@ -571,6 +574,7 @@ namespace DevExpress.XtraEditors
         private LabelAutoSizeMode FAutoSizeMode;
         private bool FSizing;
         public LabelControl() { BackColor = Color.Transparent; }
+        protected override Size DefaultSize { get { return new Size(63, 13); } }
 
         public LabelAutoSizeMode AutoSizeMode { get { return FAutoSizeMode; } set { FAutoSizeMode = value; SizeToText(); } }
         private bool Wraps { get { return FAutoSizeMode == LabelAutoSizeMode.Vertical || Appearance.TextOptions.WordWrap == WordWrap.Wrap; } }
@@ -634,6 +638,7 @@ namespace DevExpress.XtraEditors
             Controls.Add(FButton);
         }
 
+        protected override Size DefaultSize { get { return new Size(75, 23); } }
         public DialogResult DialogResult { get; set; }
         public override string Text { get { return FButton.Text; } set { FButton.Text = value; base.Text = value; } }
         public Image Image { get { return FButton.Image; } set { FButton.Image = value; FButton.ImageAlign = ContentAlignment.MiddleLeft; } }
@@ -677,6 +682,7 @@ namespace DevExpress.XtraEditors
             public override string ToString() { return Column.Caption; }
         }
 
+        protected override Size DefaultSize { get { return new Size(300, 150); } }
         public AppearanceObject Appearance { get; private set; }
         public BorderStyles BorderStyle { get { return FBorderStyle; } set { FBorderStyle = value; FText.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D; } }
         public string FilterString { get { return FText.Text; } set { FText.Text = value ?? ""; } }

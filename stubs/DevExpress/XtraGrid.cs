@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
             FGrid.CellBeginEdit += (s, e) => { if (View != null) e.Cancel = !View.CanEdit(e.RowIndex, e.ColumnIndex); };
             FGrid.CellDoubleClick += (s, e) => { if (View != null && e.RowIndex >= 0 && View.CanEdit(e.RowIndex, e.ColumnIndex)) FGrid.BeginEdit(true); };
             FGrid.CurrentCellDirtyStateChanged += (s, e) => { if (FGrid.IsCurrentCellDirty && FGrid.CurrentCell is DataGridViewCheckBoxCell) FGrid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
-            FGrid.CellParsing += (s, e) => { if (View != null) View.GridCellParsing(e); };
+            FGrid.CellValidating += (s, e) => { if (View != null) View.GridCellValidating(e); };
             FGrid.CellValueChanged += (s, e) => { if (View != null) View.GridCellValueChanged(e.RowIndex, e.ColumnIndex); };
             FGrid.Sorted += (s, e) => { if (View != null) View.GridSorted(); };
             FGrid.ColumnWidthChanged += (s, e) => { if (View != null) View.GridColumnLayoutChanged(); };
@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid
         }
 
         private GridView View { get { return FMainView as GridView; } }
+        protected override Size DefaultSize { get { return new Size(400, 200); } }
 
         public object DataSource { get { return FDataSource; } set { FDataSource = value; RefreshDataSource(); } }
         public string DataMember { get { return FDataMember; } set { FDataMember = value ?? ""; RefreshDataSource(); } }
@@ -399,6 +400,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private int FFocused, FLastFocused = GridControl.InvalidRowHandle, FLastRowCount = -1;
         private readonly List<int> FSelection = new List<int>();
         private GridColumn FFocusedColumn;
+        private object[] FRevert;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -726,17 +728,16 @@ namespace DevExpress.XtraGrid.Views.Base
             return lColumn != null && CanEdit(lColumn);
         }
 
-        internal void GridCellParsing(DataGridViewCellParsingEventArgs e)
+        // An edited cell asks its editor's EditValueChanging; a cancelled change is put back once the grid has stored it.
+        internal void GridCellValidating(DataGridViewCellValidatingEventArgs e)
         {
+            if (!Grid.IsCurrentCellInEditMode || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn lColumn = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             RepositoryItem lEdit = lColumn == null ? null : RowCellEdit(e.RowIndex, lColumn);
-            if (lEdit == null) return;
-            object lOld = GetRowCellValue(e.RowIndex, lColumn);
-            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.Value ?? "")))
-            {
-                e.Value = lOld;
-                e.ParsingApplied = true;
-            }
+            object lOld = lEdit == null ? null : GetRowCellValue(e.RowIndex, lColumn);
+            if (lEdit == null || Convert.ToString(lOld) == Convert.ToString(e.FormattedValue)) return;
+            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.FormattedValue ?? "")))
+                FRevert = new object[] { e.RowIndex, lColumn, lOld };
         }
 
         internal void GridCellValueChanged(int aRow, int aColumn)
@@ -744,6 +745,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (FBinding || aRow < 0 || aColumn < 0) return;
             GridColumn lColumn = Grid.Columns[aColumn].Tag as GridColumn;
             if (lColumn == null) return;
+            if (FRevert != null && (int)FRevert[0] == aRow && FRevert[1] == lColumn)
+            {
+                FRows[aRow][lColumn.FieldName] = FRevert[2] ?? DBNull.Value;
+                FRevert = null;
+                return;
+            }
             CellValueChangedEventArgs lArgs = new CellValueChangedEventArgs(aRow, lColumn, GetRowCellValue(aRow, lColumn));
             if (CellValueChanging != null) CellValueChanging(this, lArgs);
             if (CellValueChanged != null) CellValueChanged(this, lArgs);

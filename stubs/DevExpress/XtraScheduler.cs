@@ -22,6 +22,7 @@ namespace DevExpress.XtraScheduler
             Controls.Add(FCalendar);
         }
 
+        protected override System.Drawing.Size DefaultSize { get { return new System.Drawing.Size(180, 170); } }
         public bool AllowAnimatedContentChange { get; set; }
         public BorderStyles BorderStyle { get; set; }
         public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
