@@ -84,7 +84,9 @@ namespace DevExpress.XtraGrid
             set
             {
                 if (FMainView == value) return;
+                BaseView lOld = FMainView;
                 FMainView = value;
+                if (lOld != null) lOld.OnDataSourceChanged();
                 if (value == null) { FGrid.DataSource = null; FGrid.Columns.Clear(); return; }
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
@@ -96,6 +98,13 @@ namespace DevExpress.XtraGrid
         {
             foreach (BaseView lView in ViewCollection.ToArray())
                 if (lView.GridControl == this) lView.OnDataSourceChanged();
+        }
+
+        // A shown grid whose view has no columns gets one per field of the table (see ColumnView.BindGrid).
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (FMainView != null) FMainView.OnDataSourceChanged();
         }
 
         public void BeginUpdate() { FGrid.SuspendLayout(); }
@@ -424,10 +433,20 @@ namespace DevExpress.XtraGrid.Views.Base
         private List<GridColumn> OrderedVisible() { return Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList(); }
 
         #region binding
+        // Only the MainView of a GridControl holds rows; a view that is not (or no longer) shown holds none and raises nothing.
         internal override void OnDataSourceChanged()
         {
             if (FInitCount > 0) return;
-            DataTable lTable = GridControl == null ? null : DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
+            if (!IsMain)
+            {
+                if (FRows != null) FRows.ListChanged -= RowsListChanged;
+                FRows = null;
+                FTable = null;
+                FLastRowCount = -1;
+                FLastFocused = GridControl.InvalidRowHandle;
+                return;
+            }
+            DataTable lTable = DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
             if (lTable != FTable || (lTable != null && FRows == null))
             {
                 if (FRows != null) FRows.ListChanged -= RowsListChanged;
@@ -467,7 +486,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView lGrid = Grid;
             if (lGrid == null || FBinding) return;
-            if (FTable != null && Columns.Count == 0) PopulateColumns();
+            if (FTable != null && Columns.Count == 0 && GridControl.IsHandleCreated) PopulateColumns();
             FBinding = true;
             try
             {
