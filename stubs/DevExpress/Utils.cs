@@ -135,6 +135,8 @@ namespace DevExpress.Utils
     public class ToolTipController : System.ComponentModel.Component
     {
         private class THintWindow : Form { protected override bool ShowWithoutActivation { get { return true; } } }
+        public ToolTipController() { }
+        public ToolTipController(System.ComponentModel.IContainer container) { container.Add(this); }
         private Form FWindow;
         private Label FLabel;
 

@@ -15,6 +15,7 @@ namespace DevExpress.XtraBars
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarLinkUserDefines { None, PaintStyle }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -126,8 +127,10 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) : this(item, false) { }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
+        public LinkPersistInfo(BarLinkUserDefines userDefine, BarItem item, BarItemPaintStyle paintStyle) { Item = item; PaintStyle = paintStyle; }
         public BarItem Item { get; private set; }
         public bool BeginGroup { get; set; }
+        public BarItemPaintStyle PaintStyle { get; set; }
     }
 
     // Adds a link per entry to the owner's ItemLinks (the designer's way of placing items).
@@ -139,7 +142,9 @@ namespace DevExpress.XtraBars
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);
-            FLinks.Add(item.Item).BeginGroup = item.BeginGroup;
+            BarItemLink lLink = FLinks.Add(item.Item);
+            lLink.BeginGroup = item.BeginGroup;
+            lLink.UserPaintStyle = item.PaintStyle;
         }
     }
 
@@ -418,12 +423,14 @@ namespace DevExpress.XtraBars
             Items = new BarItems(this);
             Bars = new Bars(this);
             DockControls = new BarDockControls();
+            RepositoryItems = new RepositoryItemCollection();
         }
         public BarManager(IContainer container) : this() { container.Add(this); }
 
         public BarItems Items { get; private set; }
         public Bars Bars { get; private set; }
         public BarDockControls DockControls { get; private set; }
+        public RepositoryItemCollection RepositoryItems { get; private set; }
         public int MaxItemId { get; set; }
         public object Images { get; set; }
         public BarAndDockingController Controller { get; set; }
