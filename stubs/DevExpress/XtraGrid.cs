@@ -114,6 +114,62 @@ namespace DevExpress.XtraGrid
     }
 }
 
+namespace DevExpress.XtraGrid
+{
+    // The view's rows as the DataGridView sees them: a change made on another thread reaches the grid later on its
+    // own thread, as a reset.
+    internal class TGridRows : IBindingList, ITypedList
+    {
+        private readonly DataView FRows;
+        private readonly Control FOwner;
+        public event ListChangedEventHandler ListChanged;
+
+        public TGridRows(DataView aRows, Control aOwner) { FRows = aRows; FOwner = aOwner; FRows.ListChanged += RowsChanged; }
+        public void Detach() { FRows.ListChanged -= RowsChanged; }
+
+        private void RowsChanged(object sender, ListChangedEventArgs e)
+        {
+            if (ListChanged == null) return;
+            if (!FOwner.InvokeRequired) ListChanged(this, e);
+            else FOwner.BeginInvoke((Action)(() => { if (ListChanged != null) ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }));
+        }
+
+        private IBindingList Rows { get { return FRows; } }
+        public object this[int index] { get { return Rows[index]; } set { Rows[index] = value; } }
+        public int Count { get { return Rows.Count; } }
+        public bool AllowNew { get { return false; } }
+        public bool AllowEdit { get { return Rows.AllowEdit; } }
+        public bool AllowRemove { get { return false; } }
+        public bool SupportsChangeNotification { get { return true; } }
+        public bool SupportsSearching { get { return Rows.SupportsSearching; } }
+        public bool SupportsSorting { get { return Rows.SupportsSorting; } }
+        public bool IsSorted { get { return Rows.IsSorted; } }
+        public PropertyDescriptor SortProperty { get { return Rows.SortProperty; } }
+        public ListSortDirection SortDirection { get { return Rows.SortDirection; } }
+        public bool IsReadOnly { get { return Rows.IsReadOnly; } }
+        public bool IsFixedSize { get { return Rows.IsFixedSize; } }
+        public bool IsSynchronized { get { return Rows.IsSynchronized; } }
+        public object SyncRoot { get { return Rows.SyncRoot; } }
+        public object AddNew() { return Rows.AddNew(); }
+        public void AddIndex(PropertyDescriptor property) { Rows.AddIndex(property); }
+        public void ApplySort(PropertyDescriptor property, ListSortDirection direction) { Rows.ApplySort(property, direction); }
+        public int Find(PropertyDescriptor property, object key) { return Rows.Find(property, key); }
+        public void RemoveIndex(PropertyDescriptor property) { Rows.RemoveIndex(property); }
+        public void RemoveSort() { Rows.RemoveSort(); }
+        public int Add(object value) { return Rows.Add(value); }
+        public void Clear() { Rows.Clear(); }
+        public bool Contains(object value) { return Rows.Contains(value); }
+        public int IndexOf(object value) { return Rows.IndexOf(value); }
+        public void Insert(int index, object value) { Rows.Insert(index, value); }
+        public void Remove(object value) { Rows.Remove(value); }
+        public void RemoveAt(int index) { Rows.RemoveAt(index); }
+        public void CopyTo(Array array, int index) { Rows.CopyTo(array, index); }
+        public IEnumerator GetEnumerator() { return Rows.GetEnumerator(); }
+        public string GetListName(PropertyDescriptor[] listAccessors) { return ((ITypedList)FRows).GetListName(listAccessors); }
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return ((ITypedList)FRows).GetItemProperties(listAccessors); }
+    }
+}
+
 namespace DevExpress.XtraGrid.FilterEditor
 {
     // The columns a filter editor offers: the view's columns that allow filtering.
@@ -410,6 +466,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private readonly List<int> FSelection = new List<int>();
         private GridColumn FFocusedColumn;
         private object[] FRevert;
+        private TGridRows FGridRows;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -439,6 +496,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (FInitCount > 0) return;
             if (!IsMain)
             {
+                if (FGridRows != null) FGridRows.Detach();
+                FGridRows = null;
                 if (FRows != null) FRows.ListChanged -= RowsListChanged;
                 FRows = null;
                 FTable = null;
@@ -491,6 +550,8 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 lGrid.DataSource = null;
+                if (FGridRows != null) FGridRows.Detach();
+                FGridRows = null;
                 lGrid.Columns.Clear();
                 ApplyOptions(lGrid);
                 foreach (GridColumn lColumn in Columns) lColumn.FGridColumn = null;
@@ -513,7 +574,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     lColumn.FGridColumn = lGridColumn;
                     lGrid.Columns.Add(lGridColumn);
                 }
-                lGrid.DataSource = FRows;
+                FGridRows = FRows == null ? null : new TGridRows(FRows, GridControl);
+                lGrid.DataSource = FGridRows;
             }
             finally { FBinding = false; }
             SyncGridCurrent();
