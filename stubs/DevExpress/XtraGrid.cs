@@ -68,7 +68,7 @@ namespace DevExpress.XtraGrid
             Controls.Add(FGrid);
         }
 
-        private GridView View { get { return FMainView as GridView; } }
+        private GridView View { get { GridView lView = FMainView as GridView; return lView != null && lView.Grid != null ? lView : null; } }
         protected override Size DefaultSize { get { return new Size(400, 200); } }
 
         public object DataSource { get { return FDataSource; } set { FDataSource = value; RefreshDataSource(); } }
