@@ -13,48 +13,8 @@ using Xunit;
 
 namespace Quest.Tuning.Oracle.Inspector.Tests
 {
-    /// <summary>The controller is a singleton: all tests share it and the one recording UI it was made with.
-    /// Each test gets an empty engine store (a fresh folder).</summary>
-    public class ControllerTests : IDisposable
+    public class ControllerTests : ControllerTestBase
     {
-        private static readonly List<KeyValuePair<TInspectorControllerAction, object>> FUI = new List<KeyValuePair<TInspectorControllerAction, object>>();
-        private static readonly TInspectorController FController = TInspectorController.GetInspectorController((aAction, aObject) =>
-        {
-            lock (FUI)
-            {
-                FUI.Add(new KeyValuePair<TInspectorControllerAction, object>((TInspectorControllerAction)aAction, aObject));
-                Monitor.PulseAll(FUI);
-            }
-            return null;
-        });
-
-        private readonly string FStore = Path.Combine(Path.GetTempPath(), "InspectorEngineTests", Guid.NewGuid().ToString());
-
-        public ControllerTests()
-        {
-            Environment.SetEnvironmentVariable("INSPECTOR_ENGINE_STORE", FStore);
-            lock (FUI)
-                FUI.Clear();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(FStore, true);
-        }
-
-        private static List<KeyValuePair<TInspectorControllerAction, object>> WaitFor(TInspectorControllerAction aLast)
-        {
-            lock (FUI)
-            {
-                while (!FUI.Any(p => p.Key == aLast))
-                    Assert.True(Monitor.Wait(FUI, 10000), "no " + aLast);
-            }
-            while (FController.IsAnyJobInProcessing)
-                Thread.Sleep(10);
-            lock (FUI)
-                return new List<KeyValuePair<TInspectorControllerAction, object>>(FUI);
-        }
-
         private static JobGroup AddGroup(string aName)
         {
             return (JobGroup)FController.ProcessUIRequest(TInspectorUIAction.AddGroup, new JobGroup { GroupName = aName, ConnectionProfile = "scott@orcl" });
@@ -62,17 +22,7 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
 
         private static InspJob AddJob(JobGroup aGroup, string aName)
         {
-            JobGroup lGroup = (JobGroup)aGroup.CloneWithoutJobs();
-            lGroup.Jobs.JobCollection.Add(0, new InspJob { InspName = aName, InspType = TInspJobType.Snapshot, AutoSendToOptimizer = 1 });
-            Jobs lJobs = (Jobs)FController.ProcessUIRequest(TInspectorUIAction.AddJob, lGroup);
-            return (InspJob)lJobs.JobCollection.Values.Single();
-        }
-
-        private static JobGroup Request(JobGroup aGroup, InspJob aJob, long aCommandTime = -1)
-        {
-            JobGroup lGroup = new JobGroup { GroupID = aGroup.GroupID, CommandTime = aCommandTime };
-            lGroup.Jobs.AddJob(aJob);
-            return lGroup;
+            return AddJob(aGroup, new InspJob { InspName = aName, InspType = TInspJobType.Snapshot, AutoSendToOptimizer = 1 });
         }
 
         private const string cSQL = @"<SQL><SQLID>3</SQLID><SQLStat><Columns><Column ColName=""SQLID"" ColValue=""3"" />

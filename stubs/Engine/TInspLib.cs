@@ -2,9 +2,8 @@
 // controller sends, <Command Name=".." Type="Oracle">payload</Command>, with the XML the controller parses:
 // one reply per group, job list, job or SQL, then the end of the command, <Message
 // MessageType="ActionCompleted"/>, or an error document (TNonDispatchCOMError) followed by <Message
-// MessageType="ActionError"/>. Groups, jobs and their SQL are kept in TInspStore.
-// Running a job (RunJob, UpdateAbortedJob, CreateBMFScript, SendToUIAorAIM) is not here yet; its place is
-// marked in Execute.
+// MessageType="ActionError"/>. Groups, jobs and their SQL are kept in TInspStore. Running a job, writing its
+// BMF script and handing its SQL on (RunJob, CreateBMFScript, SendToUIAorAIM) are TInspRun's.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -31,21 +30,25 @@ namespace QTInspLib
                 XmlElement lPayload = FirstElement(lCommand.DocumentElement);
                 switch (lName)
                 {
+                    // These reply as they go, each holding TInspStore.Lock only between replies.
                     case "RunJob":
-                    case "UpdateAbortedJob":
+                        new TInspRun(lPayload, aReply).RunJob();
+                        break;
                     case "CreateBMFScript":
+                        new TInspRun(lPayload, aReply).CreateBMFScript();
+                        break;
                     case "SendToUIAorAIM":
-                        // Running a job: it collects SQL from the database by the job's criteria,
-                        // replies as it goes (the job with its InspStatus and Processed), keeps the SQL
-                        // with TInspStore.AddJobSQLs, and holds TInspStore.Lock only between replies.
-                        throw new Exception("QTInspLib: the command " + lName + " is not available here yet");
-                }
-                // The store is not held while the replies go out: a reply may wait for the UI thread,
-                // which may itself be waiting for the engine.
-                lock (TInspStore.Lock)
-                {
-                    XmlDocument lStore = TInspStore.LoadGroups();
-                    Run(lName, lPayload, lStore, lReplies);
+                        new TInspRun(lPayload, aReply).SendToUIAorAIM();
+                        break;
+                    default:
+                        // The store is not held while the replies go out: a reply may wait for the UI
+                        // thread, which may itself be waiting for the engine.
+                        lock (TInspStore.Lock)
+                        {
+                            XmlDocument lStore = TInspStore.LoadGroups();
+                            Run(lName, lPayload, lStore, lReplies);
+                        }
+                        break;
                 }
             }
             catch (Exception lEx)
@@ -103,6 +106,18 @@ namespace QTInspLib
                         aReplies.Add(Out(Strip(lGroup, "Jobs")));
                     }
                     break;
+                case "UpdateAbortedJob":
+                    // A run going on (another engine's) sees the mark at its next step and stops there.
+                    foreach (XmlElement lAsked in aPayload.SelectNodes("Jobs/Job"))
+                    {
+                        XmlElement lJob = FindJob(aStore, aPayload, lAsked);
+                        string lStatus = Value(lJob, "InspStatus");
+                        if (lStatus == Status(TInspJobStatus.WaitingForInspect) || lStatus == Status(TInspJobStatus.Inspecting))
+                            SetValue(lJob, "InspStatus", Status(TInspJobStatus.Aborted));
+                        aReplies.Add(Out(Strip(lJob, "SQLs")));
+                    }
+                    TInspStore.SaveGroups(aStore);
+                    break;
                 case "GetGroupJobs":
                     aReplies.Add(Out(JobList(FindGroup(aStore, aPayload).SelectNodes("Jobs/Job"))));
                     break;
@@ -124,7 +139,7 @@ namespace QTInspLib
                         {
                             XmlElement lJob = (XmlElement)aStore.ImportNode(Strip(lNew, "JobID", "SQLs"), true);
                             SetValue(lJob, "JobID", NextID(aStore, "NextJobID"));
-                            SetValue(lJob, "InspStatus", ((int)TInspJobStatus.New).ToString());
+                            SetValue(lJob, "InspStatus", Status(TInspJobStatus.New));
                             SetValue(lJob, "SQLInspected", "0");
                             SetValue(lJob, "LastModified", XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.Unspecified));
                             lJobs.AppendChild(lJob);
@@ -271,13 +286,13 @@ namespace QTInspLib
         {
             TInspStore.DeleteSQLs(Value(aJob, "JobID"));
             SetValue(aJob, "SQLInspected", "0");
-            SetValue(aJob, "InspStatus", ((int)TInspJobStatus.New).ToString());
+            SetValue(aJob, "InspStatus", Status(TInspJobStatus.New));
             XmlNode lProcessed = aJob.SelectSingleNode("Processed");
             if (lProcessed != null)
                 aJob.RemoveChild(lProcessed);
         }
 
-        private static XmlElement FindGroup(XmlDocument aStore, XmlElement aAsked)
+        internal static XmlElement FindGroup(XmlDocument aStore, XmlElement aAsked)
         {
             XmlElement lAsked = aAsked.Name == "Group" ? aAsked : (XmlElement)aAsked.SelectSingleNode("Group");
             string lID = lAsked == null ? null : Value(lAsked, "GroupID");
@@ -287,7 +302,7 @@ namespace QTInspLib
             throw new Exception("QTInspLib: no group " + lID);
         }
 
-        private static XmlElement FindJob(XmlDocument aStore, XmlElement aGroup, XmlElement aAsked, bool aMustExist = true)
+        internal static XmlElement FindJob(XmlDocument aStore, XmlElement aGroup, XmlElement aAsked, bool aMustExist = true)
         {
             foreach (XmlElement lJob in FindGroup(aStore, aGroup).SelectNodes("Jobs/Job"))
                 if (Value(lJob, "JobID") == Value(aAsked, "JobID"))
@@ -309,7 +324,7 @@ namespace QTInspLib
         {
             XmlElement lJob = NewDocument("Job");
             SetValue(lJob, "JobID", Value(aAsked, "JobID"));
-            SetValue(lJob, "InspStatus", ((int)TInspJobStatus.Error).ToString());
+            SetValue(lJob, "InspStatus", Status(TInspJobStatus.Error));
             return lJob;
         }
 
@@ -328,7 +343,7 @@ namespace QTInspLib
         }
 
         /// <summary>A copy of aElement, in a document of its own, without the children named.</summary>
-        private static XmlElement Strip(XmlElement aElement, params string[] aNames)
+        internal static XmlElement Strip(XmlElement aElement, params string[] aNames)
         {
             XmlElement lCopy = NewDocument(aElement.Name);
             foreach (XmlNode lChild in aElement.ChildNodes)
@@ -353,7 +368,7 @@ namespace QTInspLib
 
         /// <summary>Indented: the module's readers read a whole element and then step on with Read, which
         /// must land on whitespace, not on the next element.</summary>
-        private static string Out(XmlElement aElement)
+        internal static string Out(XmlElement aElement)
         {
             StringBuilder lOut = new StringBuilder();
             using (XmlWriter lWriter = XmlWriter.Create(lOut, TXMLOperator.InterWriteSettings))
@@ -361,7 +376,7 @@ namespace QTInspLib
             return lOut.ToString();
         }
 
-        private static XmlElement NewDocument(string aRoot)
+        internal static XmlElement NewDocument(string aRoot)
         {
             SecurityXmlDocument lDoc = new SecurityXmlDocument();
             return (XmlElement)lDoc.AppendChild(lDoc.CreateElement(aRoot));
@@ -388,6 +403,11 @@ namespace QTInspLib
             foreach (XmlElement lElement in aPayload.SelectNodes(aName))
                 lElements.Add(lElement);
             return lElements;
+        }
+
+        internal static string Status(TInspJobStatus aStatus)
+        {
+            return ((int)aStatus).ToString();
         }
 
         internal static string Value(XmlElement aParent, string aName)
