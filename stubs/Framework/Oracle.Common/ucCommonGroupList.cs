@@ -45,7 +45,6 @@ namespace Quest.Tuning.Oracle.Common
             AddButton("Connection...", ChangeConnection);
             AddButton("Rename...", RenameGroup);
             AddButton("Add...", AddGroup);
-            Controls.Add(new Label { Text = "Group:", Dock = DockStyle.Left, AutoSize = true, TextAlign = ContentAlignment.MiddleLeft });
             Height = 26;
         }
 
