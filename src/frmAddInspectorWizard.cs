@@ -378,9 +378,9 @@ namespace Quest.Tuning.Oracle.Inspector
         }
 
         // GetNewInspectorJobInfo returns null after showing its own message when no SQL type is
-        // selected. In that case the checks below are skipped and the method returns false at the
-        // end.
+        // selected. The wizard then shows the SQL filter page and stays open.
         NewInspectorJob = GetNewInspectorJobInfo();
+        if (NewInspectorJob == null) { this.OnClickMenuItem(3, true); DialogResult = DialogResult.None; return false; }
         if (NewInspectorJob != null)
         {
           //check #1, whether job name blank or not 
@@ -549,9 +549,8 @@ namespace Quest.Tuning.Oracle.Inspector
             return null;
           }
 
-          // This reads the snapshot time page even for a monitor job, so the value comes from
-          // whatever that hidden page holds.
-          _newInspectorJob.ActivateByUser = AddInspectorWizardSnapshotCollectionTime.ActivateByUser;
+          // A monitor job is never left for the user to start: it runs in its own time window.
+          _newInspectorJob.ActivateByUser = false;
           _newInspectorJob.AdHocSnapshot = InspJob.BoolToInt(false); //always false, in such case will not use this                                           
           _newInspectorJob.Duration = AddInspectorWizardMonitorCollectionTime.Duration;
           _newInspectorJob.StartAt = AddInspectorWizardMonitorCollectionTime.StartAt;

@@ -453,6 +453,7 @@ namespace Quest.Tuning.Oracle.Inspector
             // 
             resources.ApplyResources(this.grdSessionID, "grdSessionID");
             this.grdSessionID.DataSource = this.MonitorSessionCriteriaDataSet;
+            this.grdSessionID.DataMember = "tblSession";
             this.grdSessionID.MainView = this.grdViewSID;
             this.grdSessionID.Name = "grdSessionID";
             this.grdSessionID.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {

@@ -168,7 +168,7 @@ namespace Quest.Tuning.Oracle.Inspector
     /// </summary>
     protected override void Dispose(bool disposing) {
       if (disposing) {
-        CustomFontUtil.Subscribe(CustomFontUserType.DevExpress, this);
+        CustomFontUtil.Unsubscribe(this);
         if (this.components != null) {
           this.components.Dispose();
         }
