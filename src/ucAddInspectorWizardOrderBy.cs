@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using Quest.Tuning.Common;
+using DevExpressCtrls = Quest.Tuning.Common.DevExpressCtrls;
 using Quest.Tuning.MessageBox;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

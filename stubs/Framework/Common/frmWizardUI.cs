@@ -213,8 +213,8 @@ namespace Quest.Tuning.Common
                 Size lMin = FWizardMenuItems[i].UserControl.MinimumSize;
                 lNeed = new Size(Math.Max(lNeed.Width, lMin.Width), Math.Max(lNeed.Height, lMin.Height));
             }
-            ClientSize = new Size(ClientSize.Width + Math.Max(0, lNeed.Width - pnlPage.ClientSize.Width),
-                ClientSize.Height + Math.Max(0, lNeed.Height - pnlPage.ClientSize.Height));
+            ClientSize = new Size(Math.Max(ClientSize.Width, pnlMenu.Width + lNeed.Width),
+                Math.Max(ClientSize.Height, pnlHeader.Height + ucWizardCommonBtnControl1.Height + lNeed.Height));
             base.OnLoad(e);
         }
     }
