@@ -135,6 +135,8 @@ namespace DevExpress.Utils
     public class ToolTipController : System.ComponentModel.Component
     {
         private class THintWindow : Form { protected override bool ShowWithoutActivation { get { return true; } } }
+        public ToolTipController() { }
+        public ToolTipController(System.ComponentModel.IContainer container) { container.Add(this); }
         private Form FWindow;
         private Label FLabel;
 
@@ -160,6 +162,19 @@ namespace DevExpress.Utils
         {
             if (disposing && FWindow != null) FWindow.Dispose();
             base.Dispose(disposing);
+        }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    // Mono lays out docked children of a plain Control without its Padding; the containers below take it off their DisplayRectangle there.
+    internal static class PaddingLayout
+    {
+        private static readonly bool FOnMono = Type.GetType("Mono.Runtime") != null;
+        public static Rectangle Apply(Rectangle aRect, Padding aPadding)
+        {
+            return FOnMono ? new Rectangle(aRect.X + aPadding.Left, aRect.Y + aPadding.Top, aRect.Width - aPadding.Horizontal, aRect.Height - aPadding.Vertical) : aRect;
         }
     }
 }

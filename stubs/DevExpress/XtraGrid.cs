@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
             FGrid.CellBeginEdit += (s, e) => { if (View != null) e.Cancel = !View.CanEdit(e.RowIndex, e.ColumnIndex); };
             FGrid.CellDoubleClick += (s, e) => { if (View != null && e.RowIndex >= 0 && View.CanEdit(e.RowIndex, e.ColumnIndex)) FGrid.BeginEdit(true); };
             FGrid.CurrentCellDirtyStateChanged += (s, e) => { if (FGrid.IsCurrentCellDirty && FGrid.CurrentCell is DataGridViewCheckBoxCell) FGrid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
-            FGrid.CellParsing += (s, e) => { if (View != null) View.GridCellParsing(e); };
+            FGrid.CellValidating += (s, e) => { if (View != null) View.GridCellValidating(e); };
             FGrid.CellValueChanged += (s, e) => { if (View != null) View.GridCellValueChanged(e.RowIndex, e.ColumnIndex); };
             FGrid.Sorted += (s, e) => { if (View != null) View.GridSorted(); };
             FGrid.ColumnWidthChanged += (s, e) => { if (View != null) View.GridColumnLayoutChanged(); };
@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid
         }
 
         private GridView View { get { return FMainView as GridView; } }
+        protected override Size DefaultSize { get { return new Size(400, 200); } }
 
         public object DataSource { get { return FDataSource; } set { FDataSource = value; RefreshDataSource(); } }
         public string DataMember { get { return FDataMember; } set { FDataMember = value ?? ""; RefreshDataSource(); } }
@@ -83,7 +84,9 @@ namespace DevExpress.XtraGrid
             set
             {
                 if (FMainView == value) return;
+                BaseView lOld = FMainView;
                 FMainView = value;
+                if (lOld != null) lOld.OnDataSourceChanged();
                 if (value == null) { FGrid.DataSource = null; FGrid.Columns.Clear(); return; }
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
@@ -95,6 +98,13 @@ namespace DevExpress.XtraGrid
         {
             foreach (BaseView lView in ViewCollection.ToArray())
                 if (lView.GridControl == this) lView.OnDataSourceChanged();
+        }
+
+        // A shown grid whose view has no columns gets one per field of the table (see ColumnView.BindGrid).
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (FMainView != null) FMainView.OnDataSourceChanged();
         }
 
         public void BeginUpdate() { FGrid.SuspendLayout(); }
@@ -399,6 +409,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private int FFocused, FLastFocused = GridControl.InvalidRowHandle, FLastRowCount = -1;
         private readonly List<int> FSelection = new List<int>();
         private GridColumn FFocusedColumn;
+        private object[] FRevert;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -422,9 +433,20 @@ namespace DevExpress.XtraGrid.Views.Base
         private List<GridColumn> OrderedVisible() { return Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList(); }
 
         #region binding
+        // Only the MainView of a GridControl holds rows; a view that is not (or no longer) shown holds none and raises nothing.
         internal override void OnDataSourceChanged()
         {
-            DataTable lTable = GridControl == null ? null : DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
+            if (FInitCount > 0) return;
+            if (!IsMain)
+            {
+                if (FRows != null) FRows.ListChanged -= RowsListChanged;
+                FRows = null;
+                FTable = null;
+                FLastRowCount = -1;
+                FLastFocused = GridControl.InvalidRowHandle;
+                return;
+            }
+            DataTable lTable = DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
             if (lTable != FTable || (lTable != null && FRows == null))
             {
                 if (FRows != null) FRows.ListChanged -= RowsListChanged;
@@ -464,7 +486,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView lGrid = Grid;
             if (lGrid == null || FBinding) return;
-            if (FTable != null && Columns.Count == 0) PopulateColumns();
+            if (FTable != null && Columns.Count == 0 && GridControl.IsHandleCreated) PopulateColumns();
             FBinding = true;
             try
             {
@@ -725,17 +747,16 @@ namespace DevExpress.XtraGrid.Views.Base
             return lColumn != null && CanEdit(lColumn);
         }
 
-        internal void GridCellParsing(DataGridViewCellParsingEventArgs e)
+        // An edited cell asks its editor's EditValueChanging; a cancelled change is put back once the grid has stored it.
+        internal void GridCellValidating(DataGridViewCellValidatingEventArgs e)
         {
+            if (!Grid.IsCurrentCellInEditMode || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn lColumn = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             RepositoryItem lEdit = lColumn == null ? null : RowCellEdit(e.RowIndex, lColumn);
-            if (lEdit == null) return;
-            object lOld = GetRowCellValue(e.RowIndex, lColumn);
-            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.Value ?? "")))
-            {
-                e.Value = lOld;
-                e.ParsingApplied = true;
-            }
+            object lOld = lEdit == null ? null : GetRowCellValue(e.RowIndex, lColumn);
+            if (lEdit == null || Convert.ToString(lOld) == Convert.ToString(e.FormattedValue)) return;
+            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.FormattedValue ?? "")))
+                FRevert = new object[] { e.RowIndex, lColumn, lOld };
         }
 
         internal void GridCellValueChanged(int aRow, int aColumn)
@@ -743,6 +764,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (FBinding || aRow < 0 || aColumn < 0) return;
             GridColumn lColumn = Grid.Columns[aColumn].Tag as GridColumn;
             if (lColumn == null) return;
+            if (FRevert != null && (int)FRevert[0] == aRow && FRevert[1] == lColumn)
+            {
+                FRows[aRow][lColumn.FieldName] = FRevert[2] ?? DBNull.Value;
+                FRevert = null;
+                return;
+            }
             CellValueChangedEventArgs lArgs = new CellValueChangedEventArgs(aRow, lColumn, GetRowCellValue(aRow, lColumn));
             if (CellValueChanging != null) CellValueChanging(this, lArgs);
             if (CellValueChanged != null) CellValueChanged(this, lArgs);
@@ -957,7 +984,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn lColumn = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (lColumn == null) return;
             bool lSelected = (e.State & DataGridViewElementStates.Selected) != 0;
-            e.PaintBackground(e.ClipBounds, lSelected);
+            using (Brush lBack = new SolidBrush(lSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(lBack, e.CellBounds);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             AppearanceObject lAppearance = new AppearanceObject();
             lAppearance.ForeColor = lSelected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             lAppearance.BackColor = lSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
