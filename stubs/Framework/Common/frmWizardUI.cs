@@ -70,9 +70,9 @@ namespace Quest.Tuning.Common
         {
             pnlPage = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
             pnlHeader = new Panel { Dock = DockStyle.Top, Height = 56, BackColor = SystemColors.Window };
-            lblHeaderCaption = new Label { Location = new Point(12, 8), AutoSize = true };
+            lblHeaderCaption = new Label { Location = new Point(12, 8), AutoSize = true, UseMnemonic = false };
             lblHeaderCaption.Font = new Font(lblHeaderCaption.Font, FontStyle.Bold);
-            lblHeaderDesc = new Label { Location = new Point(24, 30), AutoSize = true };
+            lblHeaderDesc = new Label { Location = new Point(24, 30), AutoSize = true, UseMnemonic = false };
             pnlHeader.Controls.Add(lblHeaderCaption);
             pnlHeader.Controls.Add(lblHeaderDesc);
             pnlMenu = new Panel { Dock = DockStyle.Left, Width = 150, BackColor = SystemColors.ControlLight };
