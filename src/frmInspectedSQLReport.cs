@@ -385,7 +385,7 @@ namespace Quest.Tuning.Oracle.Inspector
                 }
                 // The label shows the total number of inspected statements and the number of rows
                 // that pass the grid filter.
-                lblFilteredSqlCount.Text = String.Format(rcInspectorUI_TempForReport.FilteredSqlCountText, FJob.SQLInspected.ToString(), grdViewSQLs.DataRowCount.ToString());
+                lblFilteredSqlCount.Text = String.Format(rcInspectorUI_TempForReport.FilteredSqlCountText, grdViewSQLs.DataRowCount.ToString(), FJob.SQLInspected.ToString());
                 // With no order-by columns, lblInspCri keeps whatever text it already has.
                 if (FJob.OrderByColName.Count > 0)
                 {
@@ -456,7 +456,7 @@ namespace Quest.Tuning.Oracle.Inspector
                 System.Threading.Thread.CurrentThread.CurrentUICulture = rcInspectorUI_TempForReport.Culture = ReportCurrentUICulture;
             }
             // The row index is zero-based and is shown one-based, for example "1" for row 0.
-            lblSQLNameValue1.Text = String.Format(rcInspectorUI_TempForReport.lblSQLNameValueLabel, (CurrentRowIndex + 1).ToString(), grdViewSQLs.DataRowCount.ToString(), grdViewSQLs.GetRowCellDisplayText(CurrentRowIndex, "COLLECTION ORDER"));
+            lblSQLNameValue1.Text = String.Format(rcInspectorUI_TempForReport.lblSQLNameValueLabel + " {3}, SQL {0} / {1}, " + rcInspectorUI.CollectionOrder + " {2}", (CurrentRowIndex + 1).ToString(), grdViewSQLs.DataRowCount.ToString(), grdViewSQLs.GetRowCellDisplayText(CurrentRowIndex, "COLLECTION ORDER"), FJob.InspName);
         }
 
         private void ReportHeader_AfterPrint(object sender, EventArgs e)
