@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
             FGrid.CellBeginEdit += (s, e) => { if (View != null) e.Cancel = !View.CanEdit(e.RowIndex, e.ColumnIndex); };
             FGrid.CellDoubleClick += (s, e) => { if (View != null && e.RowIndex >= 0 && View.CanEdit(e.RowIndex, e.ColumnIndex)) FGrid.BeginEdit(true); };
             FGrid.CurrentCellDirtyStateChanged += (s, e) => { if (FGrid.IsCurrentCellDirty && FGrid.CurrentCell is DataGridViewCheckBoxCell) FGrid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
-            FGrid.CellParsing += (s, e) => { if (View != null) View.GridCellParsing(e); };
+            FGrid.CellValidating += (s, e) => { if (View != null) View.GridCellValidating(e); };
             FGrid.CellValueChanged += (s, e) => { if (View != null) View.GridCellValueChanged(e.RowIndex, e.ColumnIndex); };
             FGrid.Sorted += (s, e) => { if (View != null) View.GridSorted(); };
             FGrid.ColumnWidthChanged += (s, e) => { if (View != null) View.GridColumnLayoutChanged(); };
@@ -68,7 +68,8 @@ namespace DevExpress.XtraGrid
             Controls.Add(FGrid);
         }
 
-        private GridView View { get { return FMainView as GridView; } }
+        private GridView View { get { GridView lView = FMainView as GridView; return lView != null && lView.Grid != null ? lView : null; } }
+        protected override Size DefaultSize { get { return new Size(400, 200); } }
 
         public object DataSource { get { return FDataSource; } set { FDataSource = value; RefreshDataSource(); } }
         public string DataMember { get { return FDataMember; } set { FDataMember = value ?? ""; RefreshDataSource(); } }
@@ -83,7 +84,9 @@ namespace DevExpress.XtraGrid
             set
             {
                 if (FMainView == value) return;
+                BaseView lOld = FMainView;
                 FMainView = value;
+                if (lOld != null) lOld.OnDataSourceChanged();
                 if (value == null) { FGrid.DataSource = null; FGrid.Columns.Clear(); return; }
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 if (value.GridControl != this) value.GridControl = this;
@@ -97,10 +100,73 @@ namespace DevExpress.XtraGrid
                 if (lView.GridControl == this) lView.OnDataSourceChanged();
         }
 
+        // A shown grid whose view has no columns gets one per field of the table (see ColumnView.BindGrid).
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (FMainView != null) FMainView.OnDataSourceChanged();
+        }
+
         public void BeginUpdate() { FGrid.SuspendLayout(); }
         public void EndUpdate() { FGrid.ResumeLayout(); FGrid.Invalidate(); }
         public void BeginInit() { }
         public void EndInit() { RefreshDataSource(); }
+    }
+}
+
+namespace DevExpress.XtraGrid
+{
+    // The view's rows as the DataGridView sees them: a change made on another thread reaches the grid later on its
+    // own thread, as a reset.
+    internal class TGridRows : IBindingList, ITypedList
+    {
+        private readonly DataView FRows;
+        private readonly Control FOwner;
+        public event ListChangedEventHandler ListChanged;
+
+        public TGridRows(DataView aRows, Control aOwner) { FRows = aRows; FOwner = aOwner; FRows.ListChanged += RowsChanged; }
+        public void Detach() { FRows.ListChanged -= RowsChanged; }
+
+        private void RowsChanged(object sender, ListChangedEventArgs e)
+        {
+            if (ListChanged == null) return;
+            if (!FOwner.InvokeRequired) ListChanged(this, e);
+            else FOwner.BeginInvoke((Action)(() => { if (ListChanged != null) ListChanged(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }));
+        }
+
+        private IBindingList Rows { get { return FRows; } }
+        public object this[int index] { get { return Rows[index]; } set { Rows[index] = value; } }
+        public int Count { get { return Rows.Count; } }
+        public bool AllowNew { get { return false; } }
+        public bool AllowEdit { get { return Rows.AllowEdit; } }
+        public bool AllowRemove { get { return false; } }
+        public bool SupportsChangeNotification { get { return true; } }
+        public bool SupportsSearching { get { return Rows.SupportsSearching; } }
+        public bool SupportsSorting { get { return Rows.SupportsSorting; } }
+        public bool IsSorted { get { return Rows.IsSorted; } }
+        public PropertyDescriptor SortProperty { get { return Rows.SortProperty; } }
+        public ListSortDirection SortDirection { get { return Rows.SortDirection; } }
+        public bool IsReadOnly { get { return Rows.IsReadOnly; } }
+        public bool IsFixedSize { get { return Rows.IsFixedSize; } }
+        public bool IsSynchronized { get { return Rows.IsSynchronized; } }
+        public object SyncRoot { get { return Rows.SyncRoot; } }
+        public object AddNew() { return Rows.AddNew(); }
+        public void AddIndex(PropertyDescriptor property) { Rows.AddIndex(property); }
+        public void ApplySort(PropertyDescriptor property, ListSortDirection direction) { Rows.ApplySort(property, direction); }
+        public int Find(PropertyDescriptor property, object key) { return Rows.Find(property, key); }
+        public void RemoveIndex(PropertyDescriptor property) { Rows.RemoveIndex(property); }
+        public void RemoveSort() { Rows.RemoveSort(); }
+        public int Add(object value) { return Rows.Add(value); }
+        public void Clear() { Rows.Clear(); }
+        public bool Contains(object value) { return Rows.Contains(value); }
+        public int IndexOf(object value) { return Rows.IndexOf(value); }
+        public void Insert(int index, object value) { Rows.Insert(index, value); }
+        public void Remove(object value) { Rows.Remove(value); }
+        public void RemoveAt(int index) { Rows.RemoveAt(index); }
+        public void CopyTo(Array array, int index) { Rows.CopyTo(array, index); }
+        public IEnumerator GetEnumerator() { return Rows.GetEnumerator(); }
+        public string GetListName(PropertyDescriptor[] listAccessors) { return ((ITypedList)FRows).GetListName(listAccessors); }
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return ((ITypedList)FRows).GetItemProperties(listAccessors); }
     }
 }
 
@@ -399,6 +465,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private int FFocused, FLastFocused = GridControl.InvalidRowHandle, FLastRowCount = -1;
         private readonly List<int> FSelection = new List<int>();
         private GridColumn FFocusedColumn;
+        private object[] FRevert;
+        private TGridRows FGridRows;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -422,10 +490,22 @@ namespace DevExpress.XtraGrid.Views.Base
         private List<GridColumn> OrderedVisible() { return Columns.Cast<GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList(); }
 
         #region binding
+        // Only the MainView of a GridControl holds rows; a view that is not (or no longer) shown holds none and raises nothing.
         internal override void OnDataSourceChanged()
         {
             if (FInitCount > 0) return;
-            DataTable lTable = GridControl == null ? null : DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
+            if (!IsMain)
+            {
+                if (FGridRows != null) FGridRows.Detach();
+                FGridRows = null;
+                if (FRows != null) FRows.ListChanged -= RowsListChanged;
+                FRows = null;
+                FTable = null;
+                FLastRowCount = -1;
+                FLastFocused = GridControl.InvalidRowHandle;
+                return;
+            }
+            DataTable lTable = DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
             if (lTable != FTable || (lTable != null && FRows == null))
             {
                 if (FRows != null) FRows.ListChanged -= RowsListChanged;
@@ -465,11 +545,13 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView lGrid = Grid;
             if (lGrid == null || FBinding) return;
-            if (FTable != null && Columns.Count == 0) PopulateColumns();
+            if (FTable != null && Columns.Count == 0 && GridControl.IsHandleCreated) PopulateColumns();
             FBinding = true;
             try
             {
                 lGrid.DataSource = null;
+                if (FGridRows != null) FGridRows.Detach();
+                FGridRows = null;
                 lGrid.Columns.Clear();
                 ApplyOptions(lGrid);
                 foreach (GridColumn lColumn in Columns) lColumn.FGridColumn = null;
@@ -492,7 +574,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     lColumn.FGridColumn = lGridColumn;
                     lGrid.Columns.Add(lGridColumn);
                 }
-                lGrid.DataSource = FRows;
+                FGridRows = FRows == null ? null : new TGridRows(FRows, GridControl);
+                lGrid.DataSource = FGridRows;
             }
             finally { FBinding = false; }
             SyncGridCurrent();
@@ -726,17 +809,16 @@ namespace DevExpress.XtraGrid.Views.Base
             return lColumn != null && CanEdit(lColumn);
         }
 
-        internal void GridCellParsing(DataGridViewCellParsingEventArgs e)
+        // An edited cell asks its editor's EditValueChanging; a cancelled change is put back once the grid has stored it.
+        internal void GridCellValidating(DataGridViewCellValidatingEventArgs e)
         {
+            if (!Grid.IsCurrentCellInEditMode || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn lColumn = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             RepositoryItem lEdit = lColumn == null ? null : RowCellEdit(e.RowIndex, lColumn);
-            if (lEdit == null) return;
-            object lOld = GetRowCellValue(e.RowIndex, lColumn);
-            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.Value ?? "")))
-            {
-                e.Value = lOld;
-                e.ParsingApplied = true;
-            }
+            object lOld = lEdit == null ? null : GetRowCellValue(e.RowIndex, lColumn);
+            if (lEdit == null || Convert.ToString(lOld) == Convert.ToString(e.FormattedValue)) return;
+            if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.FormattedValue ?? "")))
+                FRevert = new object[] { e.RowIndex, lColumn, lOld };
         }
 
         internal void GridCellValueChanged(int aRow, int aColumn)
@@ -744,6 +826,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (FBinding || aRow < 0 || aColumn < 0) return;
             GridColumn lColumn = Grid.Columns[aColumn].Tag as GridColumn;
             if (lColumn == null) return;
+            if (FRevert != null && (int)FRevert[0] == aRow && FRevert[1] == lColumn)
+            {
+                FRows[aRow][lColumn.FieldName] = FRevert[2] ?? DBNull.Value;
+                FRevert = null;
+                return;
+            }
             CellValueChangedEventArgs lArgs = new CellValueChangedEventArgs(aRow, lColumn, GetRowCellValue(aRow, lColumn));
             if (CellValueChanging != null) CellValueChanging(this, lArgs);
             if (CellValueChanged != null) CellValueChanged(this, lArgs);
