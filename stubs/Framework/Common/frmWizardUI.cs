@@ -70,9 +70,9 @@ namespace Quest.Tuning.Common
         {
             pnlPage = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
             pnlHeader = new Panel { Dock = DockStyle.Top, Height = 56, BackColor = SystemColors.Window };
-            lblHeaderCaption = new Label { Location = new Point(12, 8), AutoSize = true };
+            lblHeaderCaption = new Label { Location = new Point(12, 8), AutoSize = true, UseMnemonic = false };
             lblHeaderCaption.Font = new Font(lblHeaderCaption.Font, FontStyle.Bold);
-            lblHeaderDesc = new Label { Location = new Point(24, 30), AutoSize = true };
+            lblHeaderDesc = new Label { Location = new Point(24, 30), AutoSize = true, UseMnemonic = false };
             pnlHeader.Controls.Add(lblHeaderCaption);
             pnlHeader.Controls.Add(lblHeaderDesc);
             pnlMenu = new Panel { Dock = DockStyle.Left, Width = 150, BackColor = SystemColors.ControlLight };
@@ -213,8 +213,8 @@ namespace Quest.Tuning.Common
                 Size lMin = FWizardMenuItems[i].UserControl.MinimumSize;
                 lNeed = new Size(Math.Max(lNeed.Width, lMin.Width), Math.Max(lNeed.Height, lMin.Height));
             }
-            ClientSize = new Size(ClientSize.Width + Math.Max(0, lNeed.Width - pnlPage.ClientSize.Width),
-                ClientSize.Height + Math.Max(0, lNeed.Height - pnlPage.ClientSize.Height));
+            ClientSize = new Size(Math.Max(ClientSize.Width, pnlMenu.Width + lNeed.Width),
+                Math.Max(ClientSize.Height, pnlHeader.Height + ucWizardCommonBtnControl1.Height + lNeed.Height));
             base.OnLoad(e);
         }
     }
