@@ -155,8 +155,8 @@ namespace Quest.Tuning.Oracle.Inspector
             // barManager1
             // 
             this.barManager1.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
-            this.AddJobToolbar,
-            this.ProgressToolbar});
+            this.ProgressToolbar,
+            this.AddJobToolbar});
             this.barManager1.Controller = this.barAndDockingController1;
             this.barManager1.DockControls.Add(this.barDockControlTop);
             this.barManager1.DockControls.Add(this.barDockControlBottom);

@@ -41,10 +41,10 @@ namespace Quest.Tuning.Oracle.Common
             lkpGroupList.EditValueChanging += (s, e) => e.Cancel = OnCheckAllowChangeGroup != null && !OnCheckAllowChangeGroup();
             lkpGroupList.EditValueChanged += (s, e) => { if (OnSelectedGroupChanged != null) OnSelectedGroupChanged(SelectedGroup); };
             Controls.Add(lkpGroupList);
-            AddButton("Delete", DeleteGroup);
-            AddButton("Connection...", ChangeConnection);
-            AddButton("Rename...", RenameGroup);
             AddButton("Add...", AddGroup);
+            AddButton("Rename...", RenameGroup);
+            AddButton("Connection...", ChangeConnection);
+            AddButton("Delete", DeleteGroup);
             Height = 26;
         }
 
