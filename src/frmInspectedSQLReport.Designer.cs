@@ -90,6 +90,7 @@ namespace Quest.Tuning.Oracle.Inspector
             grdViewSQLs = new GridView();
             lGrid.MainView = grdViewSQLs;
             lGrid.DataSource = dtSQLs;
+            grdViewSQLs.PopulateColumns();
             grdViewSQLs.ActiveFilterString = aFilterCriteria;
         }
 
