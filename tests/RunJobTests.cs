@@ -49,8 +49,8 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             {
                 InspName = "Top selects", InspType = TInspJobType.Snapshot, AdHocSnapshot = 1, AllSQL = 0, SQLType = "S", IgnoreInternalSQL = 1,
                 TopSQL = 3, OrderByColName = { "BUFFER_GETS" }, OrderByColOrder = { "D" },
-                DisplayColName = { "EXECUTIONS", "BUFFER_GETS", "SQL_TEXT", "PARSING_SCHEMA_ID", "COMMAND_TYPE", "CON_ID" },
-                DisplayColType = { "N", "N", "S", "N", "N", "N" }
+                DisplayColName = { "EXECUTIONS", "BUFFER_GETS", "BUFFER_GETS/EXECUTIONS", "SQL_TEXT", "PARSING_SCHEMA_ID", "COMMAND_TYPE", "CON_ID" },
+                DisplayColType = { "N", "N", "N", "S", "N", "N", "N" }
             });
         }
 
@@ -75,6 +75,7 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.All(lSQLs, s => Assert.Equal("3", Stat(s, "COMMAND_TYPE")));
             InspSQL lFirst = lSQLs[0];
             Assert.Equal("1", Stat(lFirst, "COLLECTION ORDER"));
+            Assert.Equal("300", Stat(lFirst, "BUFFER_GETS/EXECUTIONS"));
             Assert.Equal("SCOTT", Stat(lFirst, "PARSING SCHEMA"));
             Assert.Equal("ORCLPDB1", Stat(lFirst, "CONTAINER"));
             Assert.Equal("SELECT o.order_id, o.order_total FROM orders o WHERE o.status = :b1 ORDER BY o.order_date", lFirst.SQLText);

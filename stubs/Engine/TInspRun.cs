@@ -126,7 +126,7 @@ namespace QTInspLib
             if ((aJob.AdHocSnapshot != 1 && !WaitUntil(aJob.SnapshotTime)) || !Report(TInspJobStatus.Inspecting, 0))
                 return;
             List<object> lParameters = new List<object>();
-            DataView lArea = aDB.Query(Select(aJob, lParameters), lParameters).DefaultView;
+            DataView lArea = WithRatios(aDB.Query(Select(aJob, lParameters), lParameters), aJob).DefaultView;
             List<string> lOrder = new List<string>();
             for (int i = 0; i < aJob.OrderByColName.Count; i++)
                 lOrder.Add("[" + aJob.OrderByColName[i] + "]" + (aJob.OrderByColOrder[i] == "D" ? " DESC" : " ASC"));
@@ -154,7 +154,7 @@ namespace QTInspLib
                 if (!WaitUntil(lNext) || !Report(TInspJobStatus.Inspecting, (int)(99 * (lNext - aJob.StartAt).TotalMilliseconds / lLength)))
                     return;
                 List<string> lSQLs = new List<string>();
-                foreach (DataRow lRow in aDB.Query(lSelect, lParameters).Rows)
+                foreach (DataRow lRow in WithRatios(aDB.Query(lSelect, lParameters), aJob).Rows)
                 {
                     string lKey = Text(lRow["SID"]) + "/" + Text(lRow["SQL_ID"]);
                     if (!lSQLIDs.ContainsKey(lKey))
@@ -163,6 +163,22 @@ namespace QTInspLib
                 }
                 TInspStore.AddJobSQLs(FJobID, lSQLs);
             }
+        }
+
+        /// <summary>aTable with the derived statistics that the job shows or orders by, such as
+        /// DISK_READS/EXECUTIONS: the first column divided by the second (0 where the second is 0).</summary>
+        private static DataTable WithRatios(DataTable aTable, InspJob aJob)
+        {
+            List<string> lNames = new List<string>(aJob.DisplayColName);
+            lNames.AddRange(aJob.OrderByColName);
+            foreach (string lName in lNames)
+            {
+                string[] lParts = lName.Split('/');
+                if (lParts.Length == 2 && !aTable.Columns.Contains(lName))
+                    aTable.Columns.Add(lName, typeof(double), string.Format(
+                        "IIF(Convert([{1}], 'System.Double') = 0, 0, Convert([{0}], 'System.Double') / Convert([{1}], 'System.Double'))", lParts[0], lParts[1]));
+            }
+            return aTable;
         }
 
         /// <summary>V$SQLAREA with the parsing user's and the container's names (for a monitor, the current

@@ -24,7 +24,6 @@ namespace Quest.Tuning.Oracle.Common
         InspectJobRunning = Inspecting,
 
         Error = 4,
-        Failed = Error,
         InspectJobFailed = Error,
 
         Aborted = 5,
@@ -37,7 +36,6 @@ namespace Quest.Tuning.Oracle.Common
         InspectJobCompleted = Complete,
 
         PreparingSQL = 7,
-        PreUploading = PreparingSQL,
         isPreProcessing = PreparingSQL,
 
         Terminating = 8,
@@ -58,6 +56,10 @@ namespace Quest.Tuning.Oracle.Common
         isProcessPlan = 14,
         MonitorJobRunning = 15,
         InspectJobAlreadyCompleted = 16,
-        InspectJobPartiallyCompleted = 17
+        InspectJobPartiallyCompleted = 17,
+
+        // Named only where the job grid drops the status editor: states this module's jobs never take.
+        Failed = 18,
+        PreUploading = 19
     }
 }
