@@ -1,9 +1,13 @@
 // The host's part, and no more: the program's main window holding the Inspect SGA page and its status bar,
-// the page joined to its controller, the groups requested.
+// the page joined to its controller, the groups requested, the modules that receive work from the page
+// registered, the window brought forward when the page asks (Main), and closing asked of the controller.
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Quest.Tuning.Common;
+using Quest.Tuning.Common.Business;
+using Quest.Tuning.MessageBox;
+using Quest.Tuning.Modules;
 using Quest.Tuning.Oracle.Common;
 using Quest.Tuning.Oracle.Inspector;
 
@@ -54,8 +58,41 @@ namespace Quest.Tuning.Host
             FInspector.AttachCommonPopup();
             FInspector.initHelp();
             FInspector.IsTabSelected(true);
+            new TMainController(this);
+            new TReceivingModule(TMessageLocation.Queue, "Batch Optimizer");
+            new TReceivingModule(TMessageLocation.Workflow, "SQL Lab");
+            new TReceivingModule(TMessageLocation.SendToUIA, "Optimize Indexes");
+            new TReceivingModule(TMessageLocation.SendToAdvisorModule, "Analyze Impact");
             Shown += (s, e) => THost.RequestGroups(FInspector);
-            FormClosing += (s, e) => lController.ProcessControllerRequest(WorkflowControllerCommandType.CloseAll, null);
+            FormClosing += (s, e) =>
+            {
+                if (((WFSProgramTerminate)lController.ProcessControllerRequest(WorkflowControllerCommandType.TerminateProgram, null)).AllowedToTerminate)
+                    lController.ProcessControllerRequest(WorkflowControllerCommandType.CloseAll, null);
+                else
+                {
+                    ShowMessage.Warning("Inspect SGA is still working. Close the program when it has finished.", MessageBoxButtons.OK);
+                    e.Cancel = true;
+                }
+            };
+        }
+    }
+
+    /// <summary>The program's main window as a module (Main): brings itself forward when a module asks.</summary>
+    public class TMainController : TWinBaseController
+    {
+        private readonly Form FForm;
+
+        public TMainController(Form aForm)
+            : base(TMessageLocation.Main, null, 0)
+        {
+            FForm = aForm;
+        }
+
+        public override object ProcessControllerRequest(object aCommand, object aMessage)
+        {
+            if ((WorkflowControllerCommandType)aCommand == WorkflowControllerCommandType.UpdateActiveTab && FForm.IsHandleCreated)
+                FForm.BeginInvoke(new Action(FForm.Activate));
+            return null;
         }
     }
 }

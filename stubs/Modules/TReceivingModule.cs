@@ -1,6 +1,8 @@
 // Stand-in for the program's other modules that receive work from the Inspector (the batch optimizer
 // queue, the workflow that opens the SQL lab, the index and advisor modules): a controller registered
-// at the module's TMessageLocation that keeps and shows in a window of its own what it was handed.
+// at the module's TMessageLocation that keeps and shows in a window of its own what it was handed. Handed
+// an Inspector job (the queue: a scan job with FromGroupID and FromJobID), its window can ask the
+// Inspector to open that job, as the queue does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,8 +10,11 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Quest.Tuning.Common;
 using Quest.Tuning.Common.Business;
+using Quest.Tuning.Oracle.Common;
+using Quest.Tuning.Oracle.Queue;
 
 namespace Quest.Tuning.Modules
 {
@@ -20,6 +25,8 @@ namespace Quest.Tuning.Modules
         private readonly List<string> FReceived = new List<string>();
         private Form FWindow;
         private TextBox FText;
+        private Button FOpen;
+        private WFSOpenJobInInsp? FJobToOpen;
 
         /// <summary>Made on the UI thread, the module shows what it receives there; elsewhere it only keeps it.</summary>
         public TReceivingModule(TMessageLocation aLocation, string aTitle)
@@ -43,6 +50,14 @@ namespace Quest.Tuning.Modules
             string lReceived = lText.ToString();
             lock (FReceived)
                 FReceived.Add(lReceived);
+            List<JobInfo> lJobs = aMessage as List<JobInfo>;
+            if (lJobs != null && lJobs.Count > 0)
+            {
+                XmlDocument lScan = new XmlDocument();
+                lScan.LoadXml(lJobs[0].ScanBuffer);
+                XmlElement lJob = (XmlElement)lScan.SelectSingleNode("//ScanJob");
+                FJobToOpen = new WFSOpenJobInInsp { GroupID = lJob.GetAttribute("FromGroupID"), JobID = lJob.GetAttribute("FromJobID") };
+            }
             if (FUIContext != null)
                 FUIContext.Post(s => Show(lReceived), null);
             return null;
@@ -75,7 +90,11 @@ namespace Quest.Tuning.Modules
                 FWindow = new Form { Text = FTitle + " (stand-in)", Width = 640, Height = 400, ShowInTaskbar = false };
                 FText = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false };
                 FWindow.Controls.Add(FText);
+                FOpen = new Button { Text = "Open the job in Inspect SGA", Dock = DockStyle.Bottom };
+                FOpen.Click += (s, e) => GetController(TMessageLocation.Inspector).ProcessControllerRequest(WorkflowControllerCommandType.WFSObtainJobIDAndSubmitSGAOptimization, FJobToOpen.Value);
+                FWindow.Controls.Add(FOpen);
             }
+            FOpen.Visible = FJobToOpen.HasValue;
             FText.AppendText(aReceived + Environment.NewLine);
             FWindow.Show();
             FWindow.BringToFront();
