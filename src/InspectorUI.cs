@@ -647,7 +647,7 @@ namespace Quest.Tuning.Oracle.Inspector
 											InspectSGACustomUsageStatistics.Collect_UsageStatistics_Custom_InspectSGA_Collecting_Criteria();
 											InspectSGACustomUsageStatistics.Collect_UsageStatistics_Custom_InspectSGA_Session_Criteria();
 											InspectSGACustomUsageStatistics.Collect_UsageStatistics_Custom_InspectSGA_SQL_Type_to_Collect();
-											InspectSGACustomUsageStatistics.UsageStatistics_Custom_InspectSGA_Collection_Time();
+											InspectSGACustomUsageStatistics.Collect_UsageStatistics_Custom_InspectSGA_Collection_Time();
 											InspectSGACustomUsageStatistics.Collect_UsageStatistics_Custom_InspectSGA_Oracle_Internal_SQL();
 											// The wizard's job is put at key 0 of a temporary
 											// group, so the controller receives exactly one new

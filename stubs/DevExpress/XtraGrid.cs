@@ -71,7 +71,7 @@ namespace DevExpress.XtraGrid
         private GridView View { get { GridView lView = FMainView as GridView; return lView != null && lView.Grid != null ? lView : null; } }
         protected override Size DefaultSize { get { return new Size(400, 200); } }
 
-        public object DataSource { get { return FDataSource; } set { FDataSource = value; RefreshDataSource(); } }
+        public object DataSource { get { return FDataSource; } set { if (value == FDataSource) return; FDataSource = value; RefreshDataSource(); } }
         public string DataMember { get { return FDataMember; } set { FDataMember = value ?? ""; RefreshDataSource(); } }
         public ViewRepositoryCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; private set; }
@@ -382,7 +382,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BeginSort() { FDataUpdateCount++; }
         public void EndSort() { EndDataUpdate(); }
         public void Focus() { if (FGridControl != null) FGridControl.FGrid.Focus(); }
-        public void CloseEditor() { if (Grid != null) Grid.EndEdit(); }
+        // While the DataGridView commits an edit (and the view raises CellValueChanging/Changed) the editor is being closed already.
+        internal bool FCommitting;
+        public void CloseEditor() { if (Grid != null && !FCommitting) Grid.EndEdit(); }
         public virtual bool UpdateCurrentRow() { CloseEditor(); return true; }
 
         // 0 down, 1 up, 2 move; the point is in GridControl coordinates (the DataGridView fills it).
@@ -833,8 +835,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             CellValueChangedEventArgs lArgs = new CellValueChangedEventArgs(aRow, lColumn, GetRowCellValue(aRow, lColumn));
-            if (CellValueChanging != null) CellValueChanging(this, lArgs);
-            if (CellValueChanged != null) CellValueChanged(this, lArgs);
+            FCommitting = true;
+            try
+            {
+                if (CellValueChanging != null) CellValueChanging(this, lArgs);
+                if (CellValueChanged != null) CellValueChanged(this, lArgs);
+            }
+            finally { FCommitting = false; }
         }
 
         public override bool UpdateCurrentRow()
