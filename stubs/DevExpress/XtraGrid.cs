@@ -1040,8 +1040,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (aKind != 1 || e.Button != MouseButtons.Right) return;
             GridHitInfo lHit = CalcHitInfo(e.Location);
             GridMenuType lType = lHit.InColumnPanel ? GridMenuType.Column : lHit.InRow ? GridMenuType.Row : GridMenuType.User;
-            if (ShowGridMenu != null) ShowGridMenu(this, new GridMenuEventArgs(lType, lHit, e.Location));
-            if (PopupMenuShowing != null) PopupMenuShowing(this, new PopupMenuShowingEventArgs(lType, lHit, e.Location));
+            GridMenuEventArgs lArgs = new GridMenuEventArgs(lType, lHit, e.Location);
+            if (ShowGridMenu != null) ShowGridMenu(this, lArgs);
+            if (PopupMenuShowing != null) PopupMenuShowing(this, lArgs);
+            // The grid's own column menu: hide the column, or show one of the hidden columns of the customization form.
+            if (lType != GridMenuType.Column || !lArgs.Allow) return;
+            ContextMenuStrip lMenu = new ContextMenuStrip();
+            if (lHit.Column != null) lMenu.Items.Add("Hide This Column", null, (s, a) => lHit.Column.Visible = false);
+            foreach (GridColumn lColumn in Columns)
+                if (!lColumn.Visible && lColumn.OptionsColumn.ShowInCustomizationForm)
+                {
+                    GridColumn lHidden = lColumn;
+                    lMenu.Items.Add("Show " + lColumn.HeaderText, null, (s, a) => lHidden.Visible = true);
+                }
+            lMenu.Show(GridControl, e.Location);
         }
         #endregion
 
