@@ -622,6 +622,9 @@ namespace DevExpress.XtraGrid.Views.Base
                     SortInfo.Add(new GridColumnSortInfo((GridColumn)lSorted.Tag, Grid.SortOrder == System.Windows.Forms.SortOrder.Descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending));
             }
             finally { FBinding = false; }
+            // The focused handle now shows another row.
+            FLastFocused = GridControl.InvalidRowHandle;
+            RaiseFocusChange();
         }
 
         public string ActiveFilterString { get { return FFilter; } set { FFilter = value ?? ""; ApplyFilter(); } }

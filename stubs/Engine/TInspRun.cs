@@ -421,7 +421,8 @@ namespace QTInspLib
                 {
                     lWriter.WriteStartElement("BMFScript");
                     lWriter.WriteAttributeString("Job", TInspLib.Value(lJob, "InspName"));
-                    lWriter.WriteAttributeString("ConnectionProfile", TInspLib.Value(FPayload, "ConnectionProfile") ?? "");
+                    lock (TInspStore.Lock)
+                        lWriter.WriteAttributeString("ConnectionProfile", TInspLib.Value(FPayload, "ConnectionProfile") ?? TInspLib.Value(TInspLib.FindGroup(TInspStore.LoadGroups(), FPayload), "ConnectionProfile") ?? "");
                     for (int i = 0; i < lAll.Count; i++)
                     {
                         XmlElement lSQL = (XmlElement)lAll[i];
