@@ -1091,6 +1091,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             Image lImage = lValue as Image;
+            if (aEdit is RepositoryItemPictureEdit)
+            {
+                // A picture cell shows its image (an Image or the bytes of one) and no text.
+                if (lValue is byte[]) lImage = Image.FromStream(new MemoryStream((byte[])lValue));
+                e.DisplayText = "";
+            }
             RepositoryItemImageComboBox lCombo = aEdit as RepositoryItemImageComboBox;
             if (lCombo != null && lCombo.SmallImages is ImageList)
             {
