@@ -2,7 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraReports.UI;
+using Quest.Tuning.Common.DevExpressCtrls;
 using Quest.Tuning.Oracle.Common;
 using Xunit;
 
@@ -69,6 +76,62 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.True(lAt[0] >= 0 && lAt[0] < lAt[1] && lAt[1] < lAt[2] && lAt[2] < lAt[3] && lAt[3] < lAt[4], string.Join(",", lAt));
             Assert.DoesNotContain("3,456", lText);
             Assert.DoesNotContain("3456", lText);
+        }
+    }
+
+    /// <summary>The Report button of the main window (host/), as a user presses it, on the job "Top selects" that has
+    /// collected three SQL (TMainWindow, MainWindowTests.cs).</summary>
+    public class ReportFromTheMainWindowTests : IClassFixture<TMainWindow>
+    {
+        private readonly TMainWindow FWindow;
+
+        public ReportFromTheMainWindowTests(TMainWindow aWindow)
+        {
+            FWindow = aWindow;
+        }
+
+        /// <summary>Presses Report, then aButton of the column selector; the report's text if a preview showed.</summary>
+        private string Report(string aButton)
+        {
+            InspectorUI lUI = FWindow.Form.Controls.OfType<InspectorUI>().Single();
+            BarButtonItem lReport = (BarButtonItem)typeof(InspectorUI).GetField("btnReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lUI);
+            FWindow.Form.BeginInvoke(new Action(lReport.PerformClick));
+            Form lSelector = null;
+            FWindow.Do(() => { }, () => (lSelector = Application.OpenForms.OfType<frmInspectorSQLReportColumnSelector>().FirstOrDefault()) != null);
+            FWindow.Form.BeginInvoke(new Action(((DevExpressSimpleButton)lSelector.Controls.Find(aButton, true).Single()).PerformClick));
+            string lText = null;
+            FWindow.Do(() => { }, () =>
+            {
+                Form lPreview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Tag is frmInspectedSQLReport);
+                if (lPreview != null)
+                    using (MemoryStream lOut = new MemoryStream())
+                    {
+                        ((XtraReport)lPreview.Tag).ExportToText(lOut);
+                        lText = Encoding.UTF8.GetString(lOut.ToArray());
+                        lPreview.Close();
+                    }
+                return Application.OpenForms.Count == 1;
+            });
+            return lText;
+        }
+
+        [Fact]
+        public void ReportShowsTheJobsSQLWithTheirColumnsAndCancelShowsNothing()
+        {
+            GridView lJobs = FWindow.View("grdInspectJobs");
+            ucCommonGroupList lGroups = FWindow.Find<ucCommonGroupList>("ucGroupListCtrl");
+            FWindow.Do(() => { }, () => lGroups.Groups != null && lGroups.Groups.Count == 2);
+            FWindow.Do(() => lGroups.lkpGroupList.EditValue = FWindow.Group.GroupID, () => lJobs.RowCount == 1);
+            FWindow.Do(() => lJobs.FocusedRowHandle = 0, () => FWindow.View("grdSQLList").RowCount == 3);
+
+            Assert.Null(Report("btnCancel"));
+            string lText = Report("btnOK");
+            Assert.Contains("Top selects", lText);
+            Assert.Contains("SELECT o.order_id, o.order_total FROM orders o WHERE o.status = :b1 ORDER BY o.order_date", lText);
+            foreach (string lGets in new[] { "2,640,000", "250,000", "48,000" })
+                Assert.Contains(lGets, lText);
+            Assert.Contains("SQL 3 / 3", lText);
+            Assert.Empty(FWindow.Messages);
         }
     }
 }
