@@ -147,7 +147,7 @@ namespace Quest.Tuning.Oracle.Inspector {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Command Type.
+        ///   Looks up a localized string similar to Command Type Code.
         /// </summary>
         internal static string COMMAND_TYPE {
             get {

@@ -10,8 +10,9 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         {
             Assert.Equal("Buffer Gets/Executions", LocalizeColumn.ToDisplay("BUFFER_GETS/EXECUTIONS"));
             Assert.Equal("BUFFER_GETS/EXECUTIONS", LocalizeColumn.ToReal("Buffer Gets/Executions"));
-            // Two keys with one display text map back to the one added last.
-            Assert.Equal("COMMAND_TYPE", LocalizeColumn.ToReal(LocalizeColumn.ToDisplay("COMMAND TYPE")));
+            // The readable command type and Oracle's code of it are told apart.
+            Assert.Equal("COMMAND TYPE", LocalizeColumn.ToReal(LocalizeColumn.ToDisplay("COMMAND TYPE")));
+            Assert.Equal("COMMAND_TYPE", LocalizeColumn.ToReal(LocalizeColumn.ToDisplay("COMMAND_TYPE")));
         }
 
         [Fact]

@@ -68,6 +68,8 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.Equal(TInspJobStatus.Complete, lDone.InspStatus);
             Assert.Equal(100, lDone.Processed);
             Assert.Equal(3, lDone.SQLInspected);
+            // An ad hoc snapshot keeps the time it was taken.
+            Assert.True(lDone.SnapshotTime > DateTime.Now.AddMinutes(-5));
 
             // By buffer gets the third would be SYS's 153600.
             List<InspSQL> lSQLs = Collected(lJob);

@@ -125,6 +125,14 @@ namespace QTInspLib
         {
             if ((aJob.AdHocSnapshot != 1 && !WaitUntil(aJob.SnapshotTime)) || !Report(TInspJobStatus.Inspecting, 0))
                 return;
+            if (aJob.AdHocSnapshot == 1)
+                lock (TInspStore.Lock)
+                {
+                    // An ad hoc snapshot is taken now: that is its time.
+                    XmlDocument lStore = TInspStore.LoadGroups();
+                    TInspLib.SetValue(TInspLib.FindJob(lStore, FPayload, FAsked), "SnapshotTime", XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.Unspecified));
+                    TInspStore.SaveGroups(lStore);
+                }
             List<object> lParameters = new List<object>();
             DataView lArea = WithRatios(aDB.Query(Select(aJob, lParameters), lParameters), aJob).DefaultView;
             List<string> lOrder = new List<string>();
