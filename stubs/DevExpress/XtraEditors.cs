@@ -187,6 +187,8 @@ namespace DevExpress.XtraEditors
 
     public class PopupBaseEdit : ButtonEdit
     {
+        private static readonly bool FOnMono = Type.GetType("Mono.Runtime") != null;
+        private bool FQuerying;
         public event CancelEventHandler QueryPopUp;
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemPopupBase(); }
@@ -196,7 +198,19 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             ComboBox lCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            lCombo.DropDown += (s, e) => { if (QueryPopUp != null) QueryPopUp(this, new CancelEventArgs()); };
+            lCombo.DropDown += (s, e) =>
+            {
+                if (QueryPopUp == null || FQuerying) return;
+                int lCount = lCombo.Items.Count;
+                FQuerying = true;
+                try
+                {
+                    QueryPopUp(this, new CancelEventArgs());
+                    // Mono sizes the list before it raises DropDown: a list that QueryPopUp filled is opened again at its size.
+                    if (lCombo.Items.Count != lCount && FOnMono) { lCombo.DroppedDown = false; lCombo.DroppedDown = true; }
+                }
+                finally { FQuerying = false; }
+            };
             lCombo.SelectedIndexChanged += (s, e) => { if (!FUpdating) ChangeValue(SelectedValue()); };
             return lCombo;
         }
@@ -512,6 +526,7 @@ namespace DevExpress.XtraEditors
         {
             int lOld = FSelectedIndex;
             FSelectedIndex = IndexOf(EditValue);
+            ShowValue();
             base.RaiseChanged();
             if (lOld != FSelectedIndex && SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
         }
@@ -704,6 +719,9 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
+
+        // A form cannot be see-through (under Mono or .NET): a transparent Appearance.BackColor keeps the form's own.
+        public override Color BackColor { get { return base.BackColor; } set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; } }
     }
 
     public class XtraUserControl : UserControl

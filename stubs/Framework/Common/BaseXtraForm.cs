@@ -10,12 +10,5 @@ namespace Quest.Tuning.Common
         public virtual void UseCustomFont(CustomFontUserType type, Font font)
         {
         }
-
-        /// <summary>A form cannot be see-through: a transparent background (Appearance.BackColor) keeps the default one.</summary>
-        public override Color BackColor
-        {
-            get { return base.BackColor; }
-            set { if (value.A == 255 || value.IsEmpty) base.BackColor = value; }
-        }
     }
 }
