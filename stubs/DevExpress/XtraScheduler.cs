@@ -17,7 +17,8 @@ namespace DevExpress.XtraScheduler
         public DateNavigator()
         {
             CalendarTimeProperties = new RepositoryItemTimeEdit();
-            FCalendar = new MonthCalendar { Dock = DockStyle.Fill, MaxSelectionCount = 1 };
+            // A font of its own: Mono's calendar draws no days in the default dialog font.
+            FCalendar = new MonthCalendar { Dock = DockStyle.Fill, MaxSelectionCount = 1, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8) };
             FCalendar.DateChanged += (s, e) => { if (!FUpdating && EditDateModified != null) EditDateModified(this, EventArgs.Empty); };
             Controls.Add(FCalendar);
         }
