@@ -21,7 +21,9 @@ namespace Quest.Tuning.Modules
     public class TReceivingModule : TWinBaseController
     {
         private readonly string FTitle;
-        private readonly SynchronizationContext FUIContext;
+        // A control of the UI thread the module was made on, to show there what it receives (Mono's
+        // WindowsFormsSynchronizationContext posts to the first UI thread of the process, not to this one).
+        private readonly Control FUIThread;
         private readonly List<string> FReceived = new List<string>();
         private Form FWindow;
         private TextBox FText;
@@ -33,7 +35,11 @@ namespace Quest.Tuning.Modules
             : base(aLocation, null, 0)
         {
             FTitle = aTitle;
-            FUIContext = SynchronizationContext.Current;
+            if (SynchronizationContext.Current != null)
+            {
+                FUIThread = new Control();
+                FUIThread.CreateControl();
+            }
         }
 
         /// <summary>What the module was handed, one text each: the command and the message's values.</summary>
@@ -58,8 +64,8 @@ namespace Quest.Tuning.Modules
                 XmlElement lJob = (XmlElement)lScan.SelectSingleNode("//ScanJob");
                 FJobToOpen = new WFSOpenJobInInsp { GroupID = lJob.GetAttribute("FromGroupID"), JobID = lJob.GetAttribute("FromJobID") };
             }
-            if (FUIContext != null)
-                FUIContext.Post(s => Show(lReceived), null);
+            if (FUIThread != null)
+                FUIThread.BeginInvoke(new Action(() => Show(lReceived)));
             return null;
         }
 

@@ -45,6 +45,9 @@ namespace Quest.Tuning.Common.Business
 
         private volatile TActionInDispatcher FAction;
 
+        /// <summary>The engine has answered the request once: it runs there.</summary>
+        internal volatile bool InEngine;
+
         public TActionInDispatcher Action
         {
             get { return FAction; }

@@ -114,6 +114,9 @@ namespace Quest.Tuning.Common
                 {
                     foreach (ADispatcher lDispatcher in lMarked)
                     {
+                        // An abort reaches the engine after the run it stops has started there.
+                        while (!lDispatcher.InEngine && IsDispatched(lDispatcher))
+                            Thread.Sleep(10);
                         string lEnd = RunInEngine(lDispatcher.Command, ProcessGetXML(lDispatcher.Command, lDispatcher.Context, TGetXMLType.Abort), aCommand, aMessage);
                         if (TXMLOperator.getMessageType(lEnd) == TMessageType.ActionError)
                             lLast = lEnd;
@@ -136,6 +139,12 @@ namespace Quest.Tuning.Common
                 TLogMessage.SendLog(LogCategory.Inspector, string.Format("No controller at {0} for {1}", aTarget, aCommand));
             else
                 lController.ProcessControllerRequest(aCommand, aMessage);
+        }
+
+        private bool IsDispatched(ADispatcher aDispatcher)
+        {
+            lock (FDispatchers)
+                return FDispatchers.Contains(aDispatcher);
         }
 
         private BlockingCollection<ADispatcher> Queue(int aIndex)
@@ -179,7 +188,7 @@ namespace Quest.Tuning.Common
                 else if (aDispatcher.Action != TActionInDispatcher.Abort)
                 {
                     ProcessEngineRequest(lCommand, lMessage, TXMLOperator.getMessageXML(TMessageType.ActionWaiting));
-                    lLast = RunInEngine(lCommand, ProcessGetXML(lCommand, lMessage, TGetXMLType.Run), lCommand, lMessage);
+                    lLast = RunInEngine(lCommand, ProcessGetXML(lCommand, lMessage, TGetXMLType.Run), lCommand, lMessage, aDispatcher);
                 }
             }
             catch (Exception lEx)
@@ -206,13 +215,15 @@ namespace Quest.Tuning.Common
         /// <summary>Runs aXML in an engine; each reply in process goes to ProcessEngineRequest under
         /// aReplyCommand and aReplyMessage. Returns the end of the command: the engine's error document, or
         /// its final message.</summary>
-        private string RunInEngine(object aCommand, string aXML, object aReplyCommand, object aReplyMessage)
+        private string RunInEngine(object aCommand, string aXML, object aReplyCommand, object aReplyMessage, ADispatcher aDispatcher = null)
         {
             string lError = null;
             string lFinal = TXMLOperator.getMessageXML(TMessageType.ActionCompleted);
             TSQLTuningBaseCOMWrapper[] lEngines = ProcessCreateActualCOM();
             lEngines[ProcessGetEngineQueue(aCommand, lEngines)].Execute(aXML, lReply =>
             {
+                if (aDispatcher != null)
+                    aDispatcher.InEngine = true;
                 TMessageType lType = TXMLOperator.getMessageType(lReply);
                 if (new TNonDispatchCOMError().loadXML(lReply))
                     lError = lReply;
