@@ -74,10 +74,10 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             return FWindow.Get(() => Jobs.GetRowCellDisplayText(Row(aJobName), "Status"));
         }
 
-        /// <summary>A snapshot job of "Production" due in an hour: Inspect waits for it until it is aborted.</summary>
-        private InspJob AddTonight()
+        /// <summary>A snapshot job of aGroup ("Production" by default) due in an hour: Inspect waits for it until it is aborted.</summary>
+        private InspJob AddTonight(JobGroup aGroup = null)
         {
-            JobGroup lGroup = (JobGroup)FWindow.Group.CloneWithoutJobs();
+            JobGroup lGroup = (JobGroup)(aGroup ?? FWindow.Group).CloneWithoutJobs();
             lGroup.Jobs.JobCollection.Add(0, new InspJob { InspName = "Tonight", InspType = TInspJobType.Snapshot, AdHocSnapshot = 0, SnapshotTime = DateTime.Now.AddHours(1),
                 AllSQL = 0, SQLType = "S", IgnoreInternalSQL = 1, TopSQL = 3, OrderByColName = { "BUFFER_GETS" }, OrderByColOrder = { "D" },
                 DisplayColName = { "EXECUTIONS", "BUFFER_GETS" }, DisplayColType = { "N", "N" } });
@@ -188,6 +188,20 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.StartsWith("Error: ORA-01031", FWindow.Messages.Single());
             using (TInspDBAccessHelper lDatabase = new TInspDBAccessHelper("INSPECTOR@ORCL"))
                 Assert.Equal(lModules, lDatabase.GetSQLAreaModules().Rows.Count);
+        }
+
+        [Fact]
+        public void InspectOnAnUndefinedConnectionProfileSaysSoAndRunsNothing()
+        {
+            JobGroup lNowhere = (JobGroup)Controller.ProcessUIRequest(TInspectorUIAction.AddGroup, new JobGroup { GroupName = "Nowhere", ConnectionProfile = "NOSUCH@ORCL" });
+            AddTonight(lNowhere);
+            FWindow.Do(() => THost.RequestGroups(UI), () => Groups.Groups != null && Groups.Groups.Count == 3 && !Controller.IsAnyJobInProcessing);
+            SelectGroup(lNowhere.GroupID, 1);
+            FWindow.Do(() => Jobs.FocusedRowHandle = 0, () => !Controller.IsAnyJobInProcessing);
+            Click("btnInspect");
+            Assert.Equal("Error: The connection profile is not defined: NOSUCH@ORCL", FWindow.Messages.Single());
+            Assert.False(Controller.IsAnyJobInProcessing);
+            Assert.Equal("New", Status("Tonight"));
         }
 
         [Fact]

@@ -2,8 +2,10 @@
 // database, played here by PostgreSQL through Npgsql; the SQL is handed on as it is.
 using System;
 using System.Data;
+using System.Windows.Forms;
 using Npgsql;
 using Quest.Tuning.Common.Business;
+using Quest.Tuning.MessageBox;
 using Quest.Tuning.Oracle.ConnectionPoolWrapper;
 
 namespace Quest.Tuning.Oracle.Common
@@ -26,10 +28,15 @@ namespace Quest.Tuning.Oracle.Common
             set { FConnProfile = value; }
         }
 
-        /// <summary>0 when every profile is valid (TBaseCommon.ConnectionValidationFlag.Valid).</summary>
-        public static int IsConnectionProfileValid(string[] aConnProfiles, TBaseCommon.ProductModule aModule, bool aShowMessage, bool aPromptLogin)
+        /// <summary>0 when every profile is valid (TBaseCommon.ConnectionValidationFlag.Valid); otherwise the
+        /// failure, told to the user unless aSilent.</summary>
+        public static int IsConnectionProfileValid(string[] aConnProfiles, TBaseCommon.ProductModule aModule, bool aSilent, bool aPromptLogin)
         {
-            return (int)TConnectionManager.IsConnectionProfileValid(aConnProfiles, aModule);
+            TBaseCommon.ConnectionValidationFlag lResult = TConnectionManager.IsConnectionProfileValid(aConnProfiles, aModule);
+            if (lResult != TBaseCommon.ConnectionValidationFlag.Valid && !aSilent)
+                ShowMessage.Error((lResult == TBaseCommon.ConnectionValidationFlag.ProfileNotFound ? "The connection profile is not defined: " : "Cannot connect with the connection profile: ")
+                    + string.Join(", ", aConnProfiles), MessageBoxButtons.OK);
+            return (int)lResult;
         }
 
         /// <summary>The open connection of the current profile, opened again after a profile change or a break.</summary>
