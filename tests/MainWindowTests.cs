@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
@@ -24,13 +25,15 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         private readonly string FStore = Path.Combine(Path.GetTempPath(), "InspectorMainWindowTests", Guid.NewGuid().ToString());
         private readonly Thread FThread;
         public readonly List<string> Messages = new List<string>();
+        /// <summary>The answer to each message box.</summary>
+        public DialogResult Answer = DialogResult.OK;
         public readonly JobGroup Group;
         public frmMain Form;
 
         public TMainWindow()
         {
             Environment.SetEnvironmentVariable("INSPECTOR_ENGINE_STORE", FStore);
-            ShowMessage.OnShow = (aKind, aText) => { lock (Messages) Messages.Add(aKind + ": " + aText); return DialogResult.OK; };
+            ShowMessage.OnShow = (aKind, aText) => { lock (Messages) Messages.Add(aKind + ": " + aText); return Answer; };
             FSingleton.SetValue(null, null);
             TInspectorController lSetup = TInspectorController.GetInspectorController(null);
             lSetup.ProcessUIRequest(TInspectorUIAction.AddGroup, new JobGroup { GroupName = "Empty", ConnectionProfile = "INSPECTOR@ORCL" });
@@ -69,12 +72,12 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         }
 
         /// <summary>Runs aAction on the window's thread, then waits there until aDone holds.</summary>
-        public void Do(Action aAction, Func<bool> aDone)
+        public void Do(Action aAction, Func<bool> aDone, [CallerFilePath] string aFile = "", [CallerLineNumber] int aLine = 0)
         {
             Form.Invoke(aAction);
             for (int i = 0; i < 400 && !(bool)Form.Invoke(aDone); i++)
                 Thread.Sleep(50);
-            Assert.True((bool)Form.Invoke(aDone));
+            Assert.True((bool)Form.Invoke(aDone), "not done: " + Path.GetFileName(aFile) + ":" + aLine);
         }
 
         public T Get<T>(Func<T> aValue)
@@ -84,6 +87,12 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
 
         public void Dispose()
         {
+            // The window closes once its controller runs nothing (TerminateProgram refuses while a command runs).
+            TInspectorController lController = (TInspectorController)FSingleton.GetValue(null);
+            for (int i = 0; i < 400 && lController.IsAnyJobInProcessing; i++)
+                Thread.Sleep(50);
+            // The windows of the modules that received work from this one close with it, as the program ends.
+            Form.Invoke(new Action(() => { foreach (Form lOther in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList()) lOther.Close(); }));
             Form.Invoke(new Action(Form.Close));
             FThread.Join(10000);
             FSingleton.SetValue(null, FPrevious);
