@@ -110,7 +110,8 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
                         lText = Encoding.UTF8.GetString(lOut.ToArray());
                         lPreview.Close();
                     }
-                return Application.OpenForms.Count == 1;
+                // After OK the selector closes before the preview opens: wait for the preview's text.
+                return (aButton != "btnOK" || lText != null) && Application.OpenForms.Count == 1;
             });
             return lText;
         }
