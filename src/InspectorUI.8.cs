@@ -224,12 +224,15 @@ namespace Quest.Tuning.Oracle.Inspector
               // An empty SQL ID means only the job is focused.
               if (aSQLID != string.Empty)
               {
+                // Another job's SQL list has just been cleared: its SQL is focused when the list has come.
+                FSQLIDToOpen = aSQLID;
                 // Find the SQL ID
                 for (int y = 0; y < grdViewSQLList.RowCount; y++)
                 {
                   if (grdViewSQLList.GetRowCellValue(y, "SQLID") != null && grdViewSQLList.GetRowCellValue(y, "SQLID").ToString() == aSQLID)
                   {
                     grdViewSQLList.FocusedRowHandle = y;
+                    FSQLIDToOpen = null;
                     break;
                   }
                 }
@@ -370,6 +373,7 @@ namespace Quest.Tuning.Oracle.Inspector
           InspectorDT_RemoveJobProgress_Scope(TInspJobActionScope.Current, new TListOfJobProcessing(TInspectorJobProcessing.GettingSQLs));
           InspectorUI_EnableUIComponent();
           InspectorUI_EnableProgressBar();
+          if (FSQLIDToOpen != null) { ChangeSQL(FSQLIDToOpen); FSQLIDToOpen = null; }
         });
       }
     }
@@ -426,6 +430,7 @@ namespace Quest.Tuning.Oracle.Inspector
           return;
         }
       }
+      FSQLIDToOpen = (string)aValue;
     }
 
     private object ActionOnControllerReturn_ChangeSQL(object aInspectorGroup)

@@ -678,6 +678,17 @@ namespace Quest.Tuning.Oracle.Inspector
             // image lists
             // 
             this.iglActions.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.iglActions.Images.Add("AddJob", ((System.Drawing.Image)(resources.GetObject("iglActions.AddJob"))));
+            this.iglActions.Images.Add("Inspect", ((System.Drawing.Image)(resources.GetObject("iglActions.Inspect"))));
+            this.iglActions.Images.Add("InspectNow", ((System.Drawing.Image)(resources.GetObject("iglActions.InspectNow"))));
+            this.iglActions.Images.Add("Abort", ((System.Drawing.Image)(resources.GetObject("iglActions.Abort"))));
+            this.iglActions.Images.Add("Delete", ((System.Drawing.Image)(resources.GetObject("iglActions.Delete"))));
+            this.iglActions.Images.Add("Flush", ((System.Drawing.Image)(resources.GetObject("iglActions.Flush"))));
+            this.iglActions.Images.Add("OptimizeIndexes", ((System.Drawing.Image)(resources.GetObject("iglActions.OptimizeIndexes"))));
+            this.iglActions.Images.Add("AnalyzeImpact", ((System.Drawing.Image)(resources.GetObject("iglActions.AnalyzeImpact"))));
+            this.iglActions.Images.Add("BatchOptimize", ((System.Drawing.Image)(resources.GetObject("iglActions.BatchOptimize"))));
+            this.iglActions.Images.Add("BMFScript", ((System.Drawing.Image)(resources.GetObject("iglActions.BMFScript"))));
+            this.iglActions.Images.Add("Report", ((System.Drawing.Image)(resources.GetObject("iglActions.Report"))));
             this.iglInspectorType.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.iglInspectorType.Images.Add("Monitor", ((System.Drawing.Image)(resources.GetObject("iglInspectorType.Monitor"))));
             this.iglInspectorType.Images.Add("Snapshot", ((System.Drawing.Image)(resources.GetObject("iglInspectorType.Snapshot"))));

@@ -50,6 +50,8 @@ namespace Quest.Tuning.Oracle.Inspector
 		private TListOfJobProcessing FCurrentInspectorJobProcess = new TListOfJobProcessing();
 
 		private TUIActionTime FActionTime = new TUIActionTime();
+		// A SQL a module asked to open, focused once its job's SQL list has come (GetJobSQLs_Completed).
+		private string FSQLIDToOpen;
 
 		private string CommandCurrentSchema = null;
 

@@ -49,7 +49,6 @@ namespace Quest.Tuning.Oracle.Inspector
         /// cleared by ChangeGroup when the group has no jobs, and otherwise by ChangeJob.
         /// </summary>
         private JobGroup FInspToOpen;
-        private JobGroup FSQLToOpen;
         private bool FGroupLoaded;
         private bool FJobLoaded;
 
@@ -237,9 +236,8 @@ namespace Quest.Tuning.Oracle.Inspector
                     }
                     // lJob stays null when the job collection is empty, and this dereference then
                     // throws. The Count check above does not guard this line.
-                    // The job's SQL list arrives later (ReturnInspGetJobSQLs); its SQL is selected then.
                     if (lJob.SQLs.Count > 0)
-                        FSQLToOpen = FInspToOpen;
+                        ExecuteInUI(TInspectorControllerAction.ChangeSQL, FInspToOpen);
 
                     // The pending target is cleared even when no job or SQL change was raised, so
                     // each workflow request is applied at most once.
@@ -389,21 +387,8 @@ namespace Quest.Tuning.Oracle.Inspector
                     break;
                 case TMessageType.ActionCompleted:
                     ExecuteInUI(TInspectorControllerAction.GetJobSQLs_Completed, aGroup);
-                    JobGroup lSQLToOpen = FSQLToOpen;
-                    if (lSQLToOpen != null && FirstJobID(lSQLToOpen) == FirstJobID((JobGroup)aGroup))
-                    {
-                        FSQLToOpen = null;
-                        ExecuteInUI(TInspectorControllerAction.ChangeSQL, lSQLToOpen);
-                    }
                     break;
             }
-        }
-
-        private static string FirstJobID(JobGroup aGroup)
-        {
-            foreach (Job lJob in aGroup.Jobs.JobCollection.Values)
-                return lJob.JobID;
-            return null;
         }
 
         /// <summary>

@@ -278,6 +278,20 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         }
 
         [Fact]
+        public void AModuleAsksToOpenASQLOfAnotherJobOfTheGroupShown()
+        {
+            AddTonight();
+            OpenProduction(2);
+            string lJobID = FWindow.Get(() => Jobs.GetRowCellValue(Row("Top selects"), "JobID").ToString());
+            string lSQLID = FWindow.Get(() => SQLs.GetRowCellValue(2, "SQLID").ToString());
+            FWindow.Do(() => Jobs.FocusedRowHandle = Row("Tonight"), () => SQLs.RowCount == 0 && !Controller.IsAnyJobInProcessing);
+            FWindow.Do(() => Controller.ProcessControllerRequest(WorkflowControllerCommandType.WFSObtainJobIDAndSQLIDWithLoginSchema,
+                    new WFSOpenSQLInInsp { GroupID = FWindow.Group.GroupID, JobID = lJobID, SQLID = lSQLID }),
+                () => SQLs.RowCount == 3 && !Controller.IsAnyJobInProcessing);
+            Assert.Equal(lSQLID, FWindow.Get(() => SQLs.GetRowCellValue(SQLs.FocusedRowHandle, "SQLID").ToString()));
+        }
+
+        [Fact]
         public void EditingAJobsDescriptionKeepsIt()
         {
             OpenProduction();

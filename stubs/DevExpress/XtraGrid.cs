@@ -57,7 +57,7 @@ namespace DevExpress.XtraGrid
             FGrid.CellValidating += (s, e) => { if (View != null) View.GridCellValidating(e); };
             FGrid.CellValueChanged += (s, e) => { if (View != null) View.GridCellValueChanged(e.RowIndex, e.ColumnIndex); };
             FGrid.Sorted += (s, e) => { if (View != null) View.GridSorted(); };
-            FGrid.ColumnWidthChanged += (s, e) => { if (View != null) View.GridColumnLayoutChanged(); };
+            FGrid.ColumnWidthChanged += (s, e) => { FitHiddenIndicator(); if (View != null) View.GridColumnLayoutChanged(); };
             FGrid.ColumnDisplayIndexChanged += (s, e) => { if (View != null) View.GridColumnLayoutChanged(); };
             FGrid.DataError += (s, e) => { e.ThrowException = false; };
             FGrid.MouseDown += (s, e) => { if (View != null) View.RaiseMouse(0, e); };
@@ -66,6 +66,13 @@ namespace DevExpress.XtraGrid
             FGrid.KeyDown += (s, e) => { if (View != null) View.RaiseKey(true, e); };
             FGrid.KeyUp += (s, e) => { if (View != null) View.RaiseKey(false, e); };
             Controls.Add(FGrid);
+        }
+
+        // Mono scrolls by whole columns and counts the row headers in its horizontal range even when they are hidden:
+        // hidden ones as wide as the widest column let the last column come fully into view.
+        internal void FitHiddenIndicator()
+        {
+            if (!FGrid.RowHeadersVisible) FGrid.RowHeadersWidth = Math.Max(20, FGrid.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).DefaultIfEmpty(0).Max());
         }
 
         private GridView View { get { GridView lView = FMainView as GridView; return lView != null && lView.Grid != null ? lView : null; } }
@@ -576,6 +583,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     lColumn.FGridColumn = lGridColumn;
                     lGrid.Columns.Add(lGridColumn);
                 }
+                GridControl.FitHiddenIndicator();
                 FGridRows = FRows == null ? null : new TGridRows(FRows, GridControl);
                 lGrid.DataSource = FGridRows;
             }
