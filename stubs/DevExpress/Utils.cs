@@ -139,6 +139,8 @@ namespace DevExpress.Utils
         public ToolTipController(System.ComponentModel.IContainer container) { container.Add(this); }
         private Form FWindow;
         private Label FLabel;
+        // A hint goes away by itself a few seconds after it was last shown, as the callers never hide it.
+        private System.Windows.Forms.Timer FHideTimer;
 
         public void ShowHint(string toolTip)
         {
@@ -151,10 +153,18 @@ namespace DevExpress.Utils
             FLabel.Text = toolTip;
             FWindow.Location = new Point(Cursor.Position.X + 12, Cursor.Position.Y + 18);
             if (!FWindow.Visible) FWindow.Show();
+            if (FHideTimer == null)
+            {
+                FHideTimer = new System.Windows.Forms.Timer { Interval = 5000 };
+                FHideTimer.Tick += (s, e) => HideHint();
+            }
+            FHideTimer.Stop();
+            FHideTimer.Start();
         }
 
         public void HideHint()
         {
+            if (FHideTimer != null) FHideTimer.Stop();
             if (FWindow != null) FWindow.Hide();
         }
 
