@@ -222,21 +222,9 @@ namespace Quest.Tuning.Oracle.Inspector
               grdViewJobList.FocusedRowHandle = i;
 
               // An empty SQL ID means only the job is focused.
+              // Another job's SQL list has just been cleared: ChangeSQL then focuses its SQL when the list has come.
               if (aSQLID != string.Empty)
-              {
-                // Another job's SQL list has just been cleared: its SQL is focused when the list has come.
-                FSQLIDToOpen = aSQLID;
-                // Find the SQL ID
-                for (int y = 0; y < grdViewSQLList.RowCount; y++)
-                {
-                  if (grdViewSQLList.GetRowCellValue(y, "SQLID") != null && grdViewSQLList.GetRowCellValue(y, "SQLID").ToString() == aSQLID)
-                  {
-                    grdViewSQLList.FocusedRowHandle = y;
-                    FSQLIDToOpen = null;
-                    break;
-                  }
-                }
-              }
+                ChangeSQL(aSQLID);
 
               lResult = true;
               break;
@@ -430,6 +418,7 @@ namespace Quest.Tuning.Oracle.Inspector
           return;
         }
       }
+      // Not listed yet: the job's SQL list is still coming (GetJobSQLs_Completed focuses it).
       FSQLIDToOpen = (string)aValue;
     }
 
