@@ -108,6 +108,22 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             }));
         }
 
+        /// <summary>Clicks a cell of aGrid as a user does: the button pressed and let go over it.</summary>
+        private void ClickCell(string aGrid, int aRow, string aField)
+        {
+            DataGridView lGrid = FWindow.Find<GridControl>(aGrid).Controls.OfType<DataGridView>().Single();
+            DataGridViewColumn lColumn = FWindow.Get(() => lGrid.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == aField));
+            // A window wide enough to show the whole row, as on a large screen.
+            FWindow.Do(() => FWindow.Form.Width = 1800, () => lGrid.GetCellDisplayRectangle(lColumn.Index, aRow, false).Right < lGrid.Width);
+            FWindow.Form.Invoke(new Action(() =>
+            {
+                System.Drawing.Rectangle lCell = lGrid.GetCellDisplayRectangle(lColumn.Index, aRow, false);
+                MouseEventArgs lClick = new MouseEventArgs(MouseButtons.Left, 1, lCell.X + lCell.Width / 2, lCell.Y + lCell.Height / 2, 0);
+                foreach (string lEvent in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                    typeof(Control).GetMethod(lEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lGrid, new object[] { lClick });
+            }));
+        }
+
         [Fact]
         public void InspectFillsTheJobsSQLListWhenTheRunCompletes()
         {
@@ -289,6 +305,34 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
                     new WFSOpenSQLInInsp { GroupID = FWindow.Group.GroupID, JobID = lJobID, SQLID = lSQLID }),
                 () => SQLs.RowCount == 3 && !Controller.IsAnyJobInProcessing);
             Assert.Equal(lSQLID, FWindow.Get(() => SQLs.GetRowCellValue(SQLs.FocusedRowHandle, "SQLID").ToString()));
+        }
+
+        [Fact]
+        public void TickingASecondJobsAutoSendBoxChangesThatJobOnly()
+        {
+            AddTonight();
+            OpenProduction(2);
+            ClickCell("grdInspectJobs", Row("Tonight"), "AutoSendToOptimizer");
+            ClickCell("grdInspectJobs", Row("Top selects"), "AutoSendToOptimizer");
+            SelectGroup("", 0);
+            SelectGroup(FWindow.Group.GroupID, 2);
+            Assert.Equal(true, FWindow.Get(() => Jobs.GetRowCellValue(Row("Tonight"), "AutoSendToOptimizer")));
+            Assert.Equal(true, FWindow.Get(() => Jobs.GetRowCellValue(Row("Top selects"), "AutoSendToOptimizer")));
+        }
+
+        [Fact]
+        public void AfterASortAnotherJobsSQLListHoldsAllItsSQL()
+        {
+            AddTonight();
+            OpenProduction(2);
+            DataGridView lGrid = FWindow.Find<GridControl>("grdSQLList").Controls.OfType<DataGridView>().Single();
+            FWindow.Form.Invoke(new Action(() => lGrid.Sort(lGrid.Columns["EXECUTIONS"],
+                System.ComponentModel.ListSortDirection.Descending)));
+            for (int i = 0; i < 2; i++)
+            {
+                FWindow.Do(() => Jobs.FocusedRowHandle = Row("Tonight"), () => SQLs.RowCount == 0 && !Controller.IsAnyJobInProcessing);
+                FWindow.Do(() => Jobs.FocusedRowHandle = Row("Top selects"), () => SQLs.RowCount == 3 && !Controller.IsAnyJobInProcessing);
+            }
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace DevExpress.XtraGrid
             FGrid.CurrentCellChanged += (s, e) => { if (View != null) View.GridCurrentChanged(); };
             FGrid.CellBeginEdit += (s, e) => { if (View != null) e.Cancel = !View.CanEdit(e.RowIndex, e.ColumnIndex); };
             FGrid.CellDoubleClick += (s, e) => { if (View != null && e.RowIndex >= 0 && View.CanEdit(e.RowIndex, e.ColumnIndex)) FGrid.BeginEdit(true); };
-            FGrid.CurrentCellDirtyStateChanged += (s, e) => { if (FGrid.IsCurrentCellDirty && FGrid.CurrentCell is DataGridViewCheckBoxCell) FGrid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            FGrid.CellMouseClick += (s, e) => { if (View != null && e.Button == MouseButtons.Left) View.GridCellClicked(e.RowIndex, e.ColumnIndex); };
             FGrid.CellValidating += (s, e) => { if (View != null) View.GridCellValidating(e); };
             FGrid.CellValueChanged += (s, e) => { if (View != null) View.GridCellValueChanged(e.RowIndex, e.ColumnIndex); };
             FGrid.Sorted += (s, e) => { if (View != null) View.GridSorted(); };
@@ -507,7 +507,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (FGridRows != null) FGridRows.Detach();
                 FGridRows = null;
-                if (FRows != null) FRows.ListChanged -= RowsListChanged;
+                ReleaseRows();
                 FRows = null;
                 FTable = null;
                 FLastRowCount = -1;
@@ -517,15 +517,23 @@ namespace DevExpress.XtraGrid.Views.Base
             DataTable lTable = DataSourceHelper.Table(GridControl.DataSource, GridControl.DataMember, null);
             if (lTable != FTable || (lTable != null && FRows == null))
             {
-                if (FRows != null) FRows.ListChanged -= RowsListChanged;
+                ReleaseRows();
                 FTable = lTable;
                 FRows = lTable == null ? null : new DataView(lTable);
                 if (FRows != null) FRows.ListChanged += RowsListChanged;
+                if (FTable != null) FTable.Columns.CollectionChanged += TableColumnsChanged;
                 ApplySort();
                 ApplyFilter();
             }
             BindGrid();
             CheckRows();
+        }
+
+        // Rows let go drop their sort, which the table would otherwise keep on columns it may remove.
+        private void ReleaseRows()
+        {
+            if (FRows != null) { FRows.ListChanged -= RowsListChanged; FRows.Sort = ""; }
+            if (FTable != null) FTable.Columns.CollectionChanged -= TableColumnsChanged;
         }
 
         public override void RefreshData()
@@ -535,6 +543,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         private void RowsListChanged(object sender, ListChangedEventArgs e) { if (FDataUpdateCount == 0) CheckRows(); }
+
+        // A sort on a column the table no longer has would break the rows added next: the sort keeps to the columns there.
+        private void TableColumnsChanged(object sender, CollectionChangeEventArgs e) { ApplySort(); }
 
         private void CheckRows()
         {
@@ -576,7 +587,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     lGridColumn.FillWeight = Math.Max(lColumn.Width, 1);
                     lGridColumn.ToolTipText = lColumn.ToolTip;
                     lGridColumn.Tag = lColumn;
-                    lGridColumn.ReadOnly = !CanEdit(lColumn);
+                    lGridColumn.ReadOnly = !CanEdit(lColumn) || lGridColumn is DataGridViewCheckBoxColumn;
                     lGridColumn.SortMode = lField != null && lColumn.OptionsColumn.AllowSort != DefaultBoolean.False ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
                     lGridColumn.Resizable = lColumn.OptionsColumn.AllowSize ? DataGridViewTriState.True : DataGridViewTriState.False;
                     if (lColumn.OptionsColumn.FixedWidth) lGridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
@@ -832,6 +843,16 @@ namespace DevExpress.XtraGrid.Views.Base
             if (lEdit == null || Convert.ToString(lOld) == Convert.ToString(e.FormattedValue)) return;
             if (!lEdit.RaiseEditValueChanging(lEdit, new ChangingEventArgs(lOld ?? "", e.FormattedValue ?? "")))
                 FRevert = new object[] { e.RowIndex, lColumn, lOld };
+        }
+
+        // One click on a check cell focuses its row (the DataGridView did on mouse down) and toggles its box.
+        internal void GridCellClicked(int aRow, int aColumn)
+        {
+            if (aRow < 0 || aColumn < 0 || !(Grid.Columns[aColumn] is DataGridViewCheckBoxColumn) || !CanEdit(aRow, aColumn)) return;
+            GridColumn lColumn = (GridColumn)Grid.Columns[aColumn].Tag;
+            object lValue = GetRowCellValue(aRow, lColumn);
+            FRows[aRow].Row[lColumn.FieldName] = !(lValue is bool && (bool)lValue);
+            GridCellValueChanged(aRow, aColumn);
         }
 
         internal void GridCellValueChanged(int aRow, int aColumn)
@@ -1115,8 +1136,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (lValue != null && !(lValue is DBNull) && double.TryParse(lValue.ToString(), out lPosition))
                     lPosition = Math.Max(0, Math.Min(1, (lPosition - lBar.Minimum) / Math.Max(1, lBar.Maximum - lBar.Minimum)));
                 Rectangle lFrame = Rectangle.Inflate(lBounds, -2, -3);
+                // A selected row's background is already Highlight: its bar takes another colour.
+                Brush lFill = e.Appearance.BackColor.ToArgb() == SystemColors.Highlight.ToArgb() ? SystemBrushes.HotTrack : SystemBrushes.Highlight;
                 e.Graphics.FillRectangle(SystemBrushes.Window, lFrame);
-                e.Graphics.FillRectangle(SystemBrushes.Highlight, lFrame.X, lFrame.Y, (int)(lFrame.Width * lPosition), lFrame.Height);
+                e.Graphics.FillRectangle(lFill, lFrame.X, lFrame.Y, (int)(lFrame.Width * lPosition), lFrame.Height);
                 e.Graphics.DrawRectangle(SystemPens.ControlDark, lFrame);
                 return;
             }
