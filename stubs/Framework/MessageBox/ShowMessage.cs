@@ -25,9 +25,10 @@ namespace Quest.Tuning.MessageBox
             return Show("Warning", aText, "Warning", aButtons, MessageBoxIcon.Warning);
         }
 
-        public static DialogResult Warning(string aText, string aCaption, string aHeader, MessageBoxButtons aButtons)
+        // aText explains aQuestion, with <br/> line breaks (the program's boxes show HTML-formatted text); aTitle heads the box.
+        public static DialogResult Warning(string aQuestion, string aText, string aTitle, MessageBoxButtons aButtons)
         {
-            return Show("Warning", aHeader + Environment.NewLine + Environment.NewLine + aText, aCaption, aButtons, MessageBoxIcon.Warning);
+            return Show("Warning", aText.Replace("<br/>", Environment.NewLine) + Environment.NewLine + Environment.NewLine + aQuestion, aTitle, aButtons, MessageBoxIcon.Warning);
         }
 
         public static DialogResult Information(string aText, MessageBoxButtons aButtons)
