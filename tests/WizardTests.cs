@@ -185,6 +185,31 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         }
 
         [Fact]
+        public void ATypedTopNIsTheJobsTopSQL()
+        {
+            TOutcome lOutcome = Run(w =>
+            {
+                Name(w, "Top five");
+                Find<SpinEdit>(w, SnapshotCriteria, "edtNoOfRecordSpin").Text = "5";
+            });
+            Assert.Equal(5, lOutcome.Job.TopSQL);
+        }
+
+        [Fact]
+        public void ATypedDurationIsTheMonitorJobsDuration()
+        {
+            TOutcome lOutcome = Run(w =>
+            {
+                Kind(w, 1);
+                Name(w, "Busy hour");
+                Find<DevExpressRadioGroup>(w, MonitorTime, "radUnit").SelectedIndex = 1;
+                Find<TimeEdit>(w, MonitorTime, "edtUnitDurationSpin").Text = "01:30";
+            });
+            Assert.Equal(90 * 60 * 1000, lOutcome.Job.Duration);
+            Assert.Equal(lOutcome.Job.StartAt.AddMinutes(90), lOutcome.Job.EndAt);
+        }
+
+        [Fact]
         public void CancelGivesNoJob()
         {
             using (frmAddInspectorWizard lWizard = new frmAddInspectorWizard("INSPECTOR@ORCL"))

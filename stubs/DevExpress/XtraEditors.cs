@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.LookAndFeel;
@@ -315,6 +316,10 @@ namespace DevExpress.XtraEditors
         {
             NumericUpDown lSpin = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
             lSpin.ValueChanged += (s, e) => { if (!FUpdating) ChangeValue(lSpin.Value); };
+            // What the user types is the value at once, kept within the limits, as in the real editor.
+            decimal lTyped;
+            foreach (TextBox lBox in lSpin.Controls.OfType<TextBox>())
+                lBox.TextChanged += (s, e) => { if (!FUpdating && decimal.TryParse(lBox.Text, out lTyped)) ChangeValue(Math.Max(lSpin.Minimum, Math.Min(lSpin.Maximum, lTyped))); };
             return lSpin;
         }
 
@@ -352,11 +357,11 @@ namespace DevExpress.XtraEditors
     {
         public new RepositoryItemTimeEdit Properties { get { return (RepositoryItemTimeEdit)base.Properties; } }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemTimeEdit(); }
-        private DateTimePicker Picker { get { return (DateTimePicker)FInner; } }
+        private TTimeUpDown Picker { get { return (TTimeUpDown)FInner; } }
 
         protected override Control CreateInner()
         {
-            DateTimePicker lPicker = new DateTimePicker { Format = DateTimePickerFormat.Time, ShowUpDown = true };
+            TTimeUpDown lPicker = new TTimeUpDown();
             lPicker.ValueChanged += (s, e) => { if (!FUpdating) ChangeValue(lPicker.Value); };
             return lPicker;
         }
@@ -367,20 +372,57 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        public override string Text { get { return Picker.Text; } set { } }
+        public override string Text { get { return Picker.Text; } set { Picker.Text = value; } }
 
-        protected override void ShowValue()
-        {
-            DateTime lTime = Time;
-            if (lTime >= Picker.MinDate && lTime <= Picker.MaxDate) Picker.Value = lTime;
-        }
+        protected override void ShowValue() { Picker.Value = Time; }
 
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            // A date-time mask is a .NET date format, so it serves as the picker's format.
-            if (Properties.Mask.EditMask != "") { Picker.Format = DateTimePickerFormat.Custom; Picker.CustomFormat = Properties.Mask.EditMask; }
+            // A date-time mask is a .NET date format, so it serves as the editor's format.
+            if (Properties.Mask.EditMask != "") Picker.Format = Properties.Mask.EditMask;
             Picker.Enabled = !Properties.ReadOnly;
+        }
+
+        // The time as text with spin buttons: what is typed is the time once it reads in the format; the arrow keys
+        // and the spin buttons step the part (hours, minutes, seconds) where the caret is.
+        private class TTimeUpDown : UpDownBase
+        {
+            private DateTime FValue = DateTime.Today;
+            private string FFormat = "HH:mm:ss";
+            public event EventHandler ValueChanged;
+
+            public TTimeUpDown() { Box.TextChanged += (s, e) => Typed(); UpdateEditText(); }
+
+            private TextBox Box { get { return Controls.OfType<TextBox>().First(); } }
+            public string Format { get { return FFormat; } set { FFormat = value; UpdateEditText(); } }
+
+            public DateTime Value
+            {
+                get { return FValue; }
+                set { FValue = value; UpdateEditText(); if (ValueChanged != null) ValueChanged(this, EventArgs.Empty); }
+            }
+
+            private void Typed()
+            {
+                DateTime lTime;
+                if (!DateTime.TryParseExact(Box.Text, FFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out lTime)
+                    || lTime.ToString(FFormat) == FValue.ToString(FFormat)) return;
+                FValue = FValue.Date + lTime.TimeOfDay;
+                if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
+            }
+
+            private void Step(int aBy)
+            {
+                int lCaret = Math.Min(Box.SelectionStart, Box.Text.Length);
+                int lPart = Box.Text.Substring(0, lCaret).Count(c => c == ':');
+                Value = lPart == 0 ? FValue.AddHours(aBy) : lPart == 1 ? FValue.AddMinutes(aBy) : FValue.AddSeconds(aBy);
+                Box.SelectionStart = lCaret;
+            }
+
+            public override void UpButton() { Step(1); }
+            public override void DownButton() { Step(-1); }
+            protected override void UpdateEditText() { Text = FValue.ToString(FFormat); }
         }
     }
 

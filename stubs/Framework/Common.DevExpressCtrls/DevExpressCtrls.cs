@@ -79,6 +79,9 @@ namespace Quest.Tuning.Common.DevExpressCtrls
                 else lX += lButton.Width + FSpacing.X;
             }
             if (FInner.Controls.Count == 0) return;
+            // Filling a plain parent, the parent sets the size (sizing it here too would loop with the parent's
+            // layout); a table's cell sizes to its control.
+            if (Dock == DockStyle.Fill && !(Parent is TableLayoutPanel)) return;
             Control lLast = FInner.Controls[FInner.Controls.Count - 1];
             if (FAutoSizeMode == LabelAutoSizeMode.Vertical) Height = lLast.Bottom + 2;
             else Width = lLast.Right + 2;
