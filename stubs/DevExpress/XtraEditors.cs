@@ -317,9 +317,8 @@ namespace DevExpress.XtraEditors
             NumericUpDown lSpin = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
             lSpin.ValueChanged += (s, e) => { if (!FUpdating) ChangeValue(lSpin.Value); };
             // What the user types is the value at once, kept within the limits, as in the real editor.
-            decimal lTyped;
             foreach (TextBox lBox in lSpin.Controls.OfType<TextBox>())
-                lBox.TextChanged += (s, e) => { if (!FUpdating && decimal.TryParse(lBox.Text, out lTyped)) ChangeValue(Math.Max(lSpin.Minimum, Math.Min(lSpin.Maximum, lTyped))); };
+                lBox.TextChanged += (s, e) => { if (!FUpdating && decimal.TryParse(lBox.Text, out decimal lTyped)) ChangeValue(Math.Max(lSpin.Minimum, Math.Min(lSpin.Maximum, lTyped))); };
             return lSpin;
         }
 
