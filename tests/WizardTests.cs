@@ -210,6 +210,23 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         }
 
         [Fact]
+        public void DigitsTypedOverTheEndTimesHoursAndMinutesAreTheMonitorJobsEnd()
+        {
+            TOutcome lOutcome = Run(w =>
+            {
+                Kind(w, 1);
+                Name(w, "Till a quarter to midnight");
+                TextBox lBox = Find<TimeEdit>(w, MonitorTime, "edtUnitTimeSpin").Controls[0].Controls.OfType<TextBox>().Single();
+                lBox.Select(0, 0);
+                // The keys as the keyboard's WM_CHAR messages reach the editor; a letter changes nothing.
+                MethodInfo lWndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (char lKey in "23x45")
+                    lWndProc.Invoke(lBox, new object[] { Message.Create(lBox.Handle, 0x0102, (IntPtr)lKey, IntPtr.Zero) });
+            });
+            Assert.Equal("23:45", lOutcome.Job.EndAt.ToString("HH:mm"));
+        }
+
+        [Fact]
         public void CancelGivesNoJob()
         {
             using (frmAddInspectorWizard lWizard = new frmAddInspectorWizard("INSPECTOR@ORCL"))

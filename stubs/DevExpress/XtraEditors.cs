@@ -383,15 +383,25 @@ namespace DevExpress.XtraEditors
             Picker.Enabled = !Properties.ReadOnly;
         }
 
-        // The time as text with spin buttons: what is typed is the time once it reads in the format; the arrow keys
-        // and the spin buttons step the part (hours, minutes, seconds) where the caret is.
+        // The time as text with spin buttons, masked: a digit typed goes into the part (hours, minutes, seconds) where
+        // the caret is, two digits fill it and the caret goes on to the next part; a separator goes on too, other keys
+        // change nothing. A text set that reads in the format is the time. The arrow keys and the spin buttons step
+        // the part where the caret is. On leaving, the editor shows its value.
         private class TTimeUpDown : UpDownBase
         {
             private DateTime FValue = DateTime.Today;
             private string FFormat = "HH:mm:ss";
+            private int FEntryCaret = -1;
             public event EventHandler ValueChanged;
 
-            public TTimeUpDown() { Box.TextChanged += (s, e) => Typed(); UpdateEditText(); }
+            public TTimeUpDown()
+            {
+                Box.TextChanged += (s, e) => Typed();
+                Box.KeyPress += (s, e) => { e.Handled = true; if (!Box.ReadOnly) KeyTyped(e.KeyChar); };
+                Box.KeyDown += (s, e) => e.Handled = e.KeyCode == Keys.Delete;
+                Box.Leave += (s, e) => { FEntryCaret = -1; UpdateEditText(); };
+                UpdateEditText();
+            }
 
             private TextBox Box { get { return Controls.OfType<TextBox>().First(); } }
             public string Format { get { return FFormat; } set { FFormat = value; UpdateEditText(); } }
@@ -399,7 +409,7 @@ namespace DevExpress.XtraEditors
             public DateTime Value
             {
                 get { return FValue; }
-                set { FValue = value; UpdateEditText(); if (ValueChanged != null) ValueChanged(this, EventArgs.Empty); }
+                set { FValue = value; FEntryCaret = -1; UpdateEditText(); if (ValueChanged != null) ValueChanged(this, EventArgs.Empty); }
             }
 
             private void Typed()
@@ -411,13 +421,46 @@ namespace DevExpress.XtraEditors
                 if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
             }
 
+            private void KeyTyped(char aKey)
+            {
+                int lCaret = Math.Min(Box.SelectionStart, Box.Text.Length);
+                int lPart = Box.Text.Substring(0, lCaret).Count(c => c == ':');
+                int lParts = Box.Text.Count(c => c == ':') + 1;
+                int lStart = PartStart(lPart);
+                if (aKey == ':')
+                {
+                    if (lCaret > lStart && lPart + 1 < lParts) Box.SelectionStart = PartStart(lPart + 1);
+                    FEntryCaret = -1;
+                    return;
+                }
+                if (!char.IsDigit(aKey)) return;
+                int lDigit = aKey - '0';
+                TimeSpan lTime = FValue.TimeOfDay;
+                int[] lValues = { lTime.Hours, lTime.Minutes, lTime.Seconds };
+                // The second digit of this part, where the caret stands just after the first one typed.
+                int lTyped = lCaret == FEntryCaret ? lValues[lPart] * 10 + lDigit : -1;
+                bool lFull = lTyped >= 0 && lTyped <= (lPart == 0 ? 23 : 59);
+                Add(lPart, (lFull ? lTyped : lDigit) - lValues[lPart]);
+                FEntryCaret = !lFull ? lStart + 1 : -1;
+                Box.SelectionStart = !lFull ? lStart + 1 : lPart + 1 < lParts ? PartStart(lPart + 1) : Box.Text.Length;
+            }
+
+            private int PartStart(int aPart)
+            {
+                int lStart = 0;
+                for (int i = 0; i < aPart; i++) lStart = Box.Text.IndexOf(':', lStart) + 1;
+                return lStart;
+            }
+
             private void Step(int aBy)
             {
                 int lCaret = Math.Min(Box.SelectionStart, Box.Text.Length);
                 int lPart = Box.Text.Substring(0, lCaret).Count(c => c == ':');
-                Value = lPart == 0 ? FValue.AddHours(aBy) : lPart == 1 ? FValue.AddMinutes(aBy) : FValue.AddSeconds(aBy);
+                Add(lPart, aBy);
                 Box.SelectionStart = lCaret;
             }
+
+            private void Add(int aPart, int aBy) { Value = aPart == 0 ? FValue.AddHours(aBy) : aPart == 1 ? FValue.AddMinutes(aBy) : FValue.AddSeconds(aBy); }
 
             public override void UpButton() { Step(1); }
             public override void DownButton() { Step(-1); }
