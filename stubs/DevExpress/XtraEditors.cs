@@ -213,7 +213,24 @@ namespace DevExpress.XtraEditors
                 finally { FQuerying = false; }
             };
             lCombo.SelectedIndexChanged += (s, e) => { if (!FUpdating) ChangeValue(SelectedValue()); };
+            // Ctrl+Delete clears the editor to no value, which shows its NullText.
+            lCombo.KeyDown += (s, e) =>
+            {
+                if (e.KeyData != (Keys.Control | Keys.Delete) || Properties.ReadOnly) return;
+                e.Handled = true;
+                if (!ChangeValue(null)) return;
+                FUpdating = true;
+                try { ShowValue(); } finally { FUpdating = false; }
+            };
             return lCombo;
+        }
+
+        // Esc with the list open closes the list only, not the form.
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Escape || !Combo.DroppedDown) return base.ProcessDialogKey(keyData);
+            Combo.DroppedDown = false;
+            return true;
         }
 
         protected virtual object SelectedValue() { return Combo.SelectedItem; }
