@@ -275,12 +275,30 @@ namespace Quest.Tuning.Oracle.Inspector
                     lXmlWriter.WriteEndElement();   //Columns
                     lXmlWriter.WriteEndElement();   //SQLStat
                 }
+                // SQLText and SQLPlan carry the attributes that LoadFromXML reads with them, and
+                // DBMSXPlan holds its Plan subtree as elements, so the object's own XML loads back.
                 if (FSQLText != null)
-                    TXMLOperator.WriteNode(lXmlWriter, cTagSQLText, FSQLText, true);
+                {
+                    lXmlWriter.WriteStartElement(cTagSQLText);
+                    lXmlWriter.WriteAttributeString(cTagFormatted, FFormatted.ToString());
+                    lXmlWriter.WriteCData(FSQLText);
+                    lXmlWriter.WriteEndElement();   //SQLText
+                }
                 if (FSQLPlan != null)
-                    TXMLOperator.WriteNode(lXmlWriter, cTagSQLPlan, FSQLPlan, true);
+                {
+                    lXmlWriter.WriteStartElement(cTagSQLPlan);
+                    lXmlWriter.WriteAttributeString(cTagPlanStatus, FPlanStatus.ToString());
+                    if (FPlanMsg != null)
+                        lXmlWriter.WriteAttributeString(cTagPlanMsg, FPlanMsg);
+                    lXmlWriter.WriteCData(FSQLPlan);
+                    lXmlWriter.WriteEndElement();   //SQLPlan
+                }
                 if (FDBMSXPlan != null)
-                    TXMLOperator.WriteNode(lXmlWriter, cTagDBMSXPlan, FDBMSXPlan, true);
+                {
+                    lXmlWriter.WriteStartElement(cTagDBMSXPlan);
+                    lXmlWriter.WriteRaw(FDBMSXPlan);
+                    lXmlWriter.WriteEndElement();   //DBMSXPlan
+                }
                 if (FUserComment != null)
                     TXMLOperator.WriteNode(lXmlWriter, cTagUserComment, FUserComment, true);
                 lXmlWriter.WriteEndDocument();

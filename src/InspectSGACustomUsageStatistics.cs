@@ -154,9 +154,8 @@ namespace Quest.Tuning.Oracle.Inspector
                     // plain bool, so it gives the same results as &&.
                     if (hasSelect & hasInsert & hasUpdate & hasDelete & hasMerge)
                     {
-                        // The label names match exact sets of letters, not subsets. For example
-                        // "SIUD" (everything except M) matches none of the branches below, so no
-                        // entry is sent for it.
+                        // The label names match exact sets of letters, not subsets, and every
+                        // set has a branch below.
                         value = "All SQL types (Default)";
                     }
                     else if (hasSelect & !hasInsert & !hasUpdate & !hasDelete & !hasMerge)
@@ -255,6 +254,10 @@ namespace Quest.Tuning.Oracle.Inspector
                     {
                         value = "MERGE + INSERT + DELETE";
                     }
+                    else if (!hasSelect & hasInsert & hasUpdate & hasDelete & !hasMerge)
+                    {
+                        value = "UPDATE + INSERT + DELETE";
+                    }
                     else if (hasSelect & hasInsert & hasUpdate & !hasDelete & hasMerge)
                     {
                         value = "SELECT + UPDATE + MERGE + INSERT";
@@ -262,6 +265,14 @@ namespace Quest.Tuning.Oracle.Inspector
                     else if (hasSelect & !hasInsert & hasUpdate & hasDelete & hasMerge)
                     {
                         value = "SELECT + UPDATE + MERGE + DELETE";
+                    }
+                    else if (hasSelect & hasInsert & hasUpdate & hasDelete & !hasMerge)
+                    {
+                        value = "SELECT + UPDATE + INSERT + DELETE";
+                    }
+                    else if (hasSelect & hasInsert & !hasUpdate & hasDelete & hasMerge)
+                    {
+                        value = "SELECT + MERGE + INSERT + DELETE";
                     }
                     else if (!hasSelect & hasInsert & hasUpdate & hasDelete & hasMerge)
                     {

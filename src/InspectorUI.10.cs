@@ -217,9 +217,8 @@ namespace Quest.Tuning.Oracle.Inspector
                         PreMouseHoverRowHandler = info.RowHandle;
                     }
                     string toolTipContent = string.Empty;
-                    // This cast assumes Status is never DBNull here, unlike the icon column which
-                    // maps DBNull to InspectJobNoAction.
-                    TInspJobStatus status = (TInspJobStatus)(int)row[Status];
+                    // A DBNull status is InspectJobNoAction, as in the icon column.
+                    TInspJobStatus status = row[Status] == DBNull.Value ? TInspJobStatus.InspectJobNoAction : (TInspJobStatus)(int)row[Status];
                     switch (status)
                     {
                         case TInspJobStatus.InspectJobCompleted:

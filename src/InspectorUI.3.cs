@@ -168,13 +168,13 @@ namespace Quest.Tuning.Oracle.Inspector {
                                     e.Appearance.TextOptions.HAlignment = HorzAlignment.Center;
                                     e.DisplayText = string.Empty;
                                     string text = TInspJobStatus_ToString.Text(js);
-                                    e.Appearance.DrawString(e.Cache, text, rect);
 
                                     if (e.RowHandle == grdViewJobList.FocusedRowHandle)
                                         e.Appearance.ForeColor = Color.White;
                                     else
                                         e.Appearance.ForeColor = Color.Black;
 
+                                    e.Appearance.DrawString(e.Cache, text, rect);
                                     break;
                                 }
 

@@ -175,7 +175,8 @@ namespace Quest.Tuning.Oracle.Inspector
                             ucExplainPlan1.RefreshPlanPanel();
                             break;
 						case TInspExecutionPlanStatus.PlanError:
-							slExplain = SQLDetail.PlanMsg;
+							// The engine's message is escaped, as it goes into an XML attribute.
+							slExplain = System.Security.SecurityElement.Escape(SQLDetail.PlanMsg);
 							slExplain = String.Format(XmlNoPlan, slExplain);
 							ucExplainPlan1.Xml = slExplain;
                             ucExplainPlan1.CustomNoDBMSXPlanMsg = SQLDetail.PlanMsg;

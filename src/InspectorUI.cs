@@ -625,8 +625,7 @@ namespace Quest.Tuning.Oracle.Inspector
 					{
 						bool flag3 = this.DBAccessHelper.CheckConnection();
 						// Only reached once both privilege checks pass; if CheckConnection returns
-						// false, FIsAddingJob stays true and the busy state set above is not
-						// cleared on this path.
+						// false, the add is abandoned and the busy state is cleared as above.
 						if (flag3)
 						{
 							using (frmAddInspectorWizard frmAddInspectorWizard = new frmAddInspectorWizard(this.DBAccessHelper.ConnProfileStr))
@@ -683,6 +682,15 @@ namespace Quest.Tuning.Oracle.Inspector
 										base.Invoke(new InspectorUI.delegate_GeneralProc(this.InspectorUI_EnableProgressBar));
 									}
 								}
+							}
+						}
+						else
+						{
+							this.FIsAddingJob = false;
+							if (base.IsHandleCreated)
+							{
+								base.Invoke(new InspectorUI.delegate_GeneralProc(this.InspectorUI_EnableUIComponent));
+								base.Invoke(new InspectorUI.delegate_GeneralProc(this.InspectorUI_EnableProgressBar));
 							}
 						}
 					}

@@ -234,9 +234,9 @@ namespace Quest.Tuning.Oracle.Inspector
                         lJob = (InspJob)FInspToOpen.Jobs.JobCollection[lKey];
                         break;
                     }
-                    // lJob stays null when the job collection is empty, and this dereference then
-                    // throws. The Count check above does not guard this line.
-                    if (lJob.SQLs.Count > 0)
+                    // lJob stays null when the job collection is empty; then there is no SQL to
+                    // select.
+                    if (lJob != null && lJob.SQLs.Count > 0)
                         ExecuteInUI(TInspectorControllerAction.ChangeSQL, FInspToOpen);
 
                     // The pending target is cleared even when no job or SQL change was raised, so

@@ -51,7 +51,9 @@ namespace Quest.Tuning.Oracle.Inspector
             lUIActionIdx = FUIActions.IndexOf(aAction);
             if (lUIActionIdx >= 0)
             {
-                lTimeStampIdx = FTimeStamp.IndexOf(aTimestamp);
+                // Searched from the action's own index, so another action stamped in the same tick
+                // is not taken for it.
+                lTimeStampIdx = FTimeStamp.IndexOf(aTimestamp, lUIActionIdx);
 
                 if (lTimeStampIdx == lUIActionIdx)
                 {

@@ -426,7 +426,7 @@ namespace Quest.Tuning.Oracle.Inspector
               }
             }
             //#3, checking the valid finish time 
-            else if (NewInspectorJob.InspType == TInspJobType.SessionMonitor)
+            if (NewInspectorJob.InspType == TInspJobType.SessionMonitor)
             {
               DateTime theEndTime;
               theEndTime = NewInspectorJob.EndAt;

@@ -126,17 +126,18 @@ namespace Quest.Tuning.Oracle.Inspector
                 System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture = ReportCurrentUICulture;
                 rcCommon_TempForReport.Culture = culture;
                 rsOracleCommon_TempForReport.Culture = culture;
+                rcInspectorUI_TempForReport.Culture = culture;
             }
             int CellCount = 0;
+            int Row = 0;
             for (int I = 0; I < arySQLDisplayColumn.Count; I++)
             {
                 int ColumnIndex = GetColumnIndex(arySQLDisplayColumn[I]);
                 if (ColumnIndex > -1)
                 {
-                    // Every ten display columns share one pair of table rows, a header row and a
-                    // value row, chosen by integer division of I. For example, I = 23 gives Row 2,
-                    // so the name goes in row 4 and the value in row 5.
-                    int Row = (int)(Math.Truncate((double)(I / 10)));
+                    // Every ten shown columns share one pair of table rows, a header row and a
+                    // value row. For example, the 24th shown column is in Row 2, so the name goes
+                    // in row 4 and the value in row 5.
                     string colName = grdViewSQLs.VisibleColumns[ColumnIndex].FieldName;
                     xrTable1.Rows[Row * 2].Cells[CellCount].Text = LocalizeColumn.ToDisplay(colName);
                     if (grdViewSQLs.VisibleColumns[ColumnIndex].FieldName != "COMMAND TYPE")
@@ -153,10 +154,12 @@ namespace Quest.Tuning.Oracle.Inspector
                         xrTable1.Rows[Row * 2 + 1].Cells[CellCount].Text = TOracleCommonString.ToDisplayText(type);
                     }
                     CellCount++;
-                    // CellCount wraps at ten so it stays within the ten cells of a row pair.
+                    // CellCount wraps at ten so it stays within the ten cells of a row pair, and
+                    // the next shown column starts the next pair.
                     if (CellCount == 10)
                     {
                         CellCount = 0;
+                        Row++;
                     }
                 }
             }

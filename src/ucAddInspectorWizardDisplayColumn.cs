@@ -115,6 +115,7 @@ namespace Quest.Tuning.Oracle.Inspector
 
         private void InitializeComponent()
         {
+            components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ucAddInspectorWizardDisplayColumn));
             colDisplayColumn = new GridColumn();
             gridViewDisplayColumn = new DevExpressGridView();
@@ -137,8 +138,8 @@ namespace Quest.Tuning.Oracle.Inspector
             gridViewAvailableColumn = new DevExpressGridView();
             colAvailableColumn = new GridColumn();
             colAvailableColumnDataType = new GridColumn();
-            pumDisplayColumn = new PopupMenu();
-            barManager1 = new BarManager();
+            pumDisplayColumn = new PopupMenu(components);
+            barManager1 = new BarManager(components);
             barDockControlTop = new BarDockControl();
             barDockControlBottom = new BarDockControl();
             barDockControlLeft = new BarDockControl();

@@ -233,6 +233,9 @@ namespace Quest.Tuning.Oracle.Inspector
                 // Moving the start shifts the end time by the same amount, so the duration stays
                 // fixed.
                 UpdateUnitTimeSpin();
+                // The start's own change has already moved the end time, so this call raises no
+                // change event to set the flag back, and the user's next end time would be skipped.
+                IsUserUpdateUnitTime = true;
 
                 UpdateStartEndDateTime();
             }

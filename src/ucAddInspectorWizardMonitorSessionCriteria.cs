@@ -281,6 +281,7 @@ namespace Quest.Tuning.Oracle.Inspector
 		// </summary>
 		private void InitializeComponent()
 		{
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucAddInspectorWizardMonitorSessionCriteria));
             this.lblDBPrivilegeRedLabel = new System.Windows.Forms.Label();
             this.radMonitorBy = new Quest.Tuning.Common.DevExpressCtrls.DevExpressRadioGroup();
@@ -352,8 +353,8 @@ namespace Quest.Tuning.Oracle.Inspector
             this.baseTableLayoutPanel2 = new Quest.Tuning.Common.BaseTableLayoutPanel();
             this.pnlSIDList = new DevExpress.XtraEditors.PanelControl();
             this.baseTableLayoutPanel3 = new Quest.Tuning.Common.BaseTableLayoutPanel();
-            this.pumMonitorSessionCriteria = new DevExpress.XtraBars.PopupMenu();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.pumMonitorSessionCriteria = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();

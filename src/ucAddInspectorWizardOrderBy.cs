@@ -280,6 +280,7 @@ namespace Quest.Tuning.Oracle.Inspector
 
 		private void InitializeComponent()
 		{
+            this.components = new System.ComponentModel.Container();
             this.lblOrderBy = new DevExpress.XtraEditors.LabelControl();
             this.lblAvailableColumn = new DevExpress.XtraEditors.LabelControl();
             this.OrderByDataSet = new System.Data.DataSet();
@@ -302,8 +303,8 @@ namespace Quest.Tuning.Oracle.Inspector
             this.btnAddAll = new Quest.Tuning.Common.DevExpressCtrls.DevExpressSimpleButton();
             this.btnRemove = new Quest.Tuning.Common.DevExpressCtrls.DevExpressSimpleButton();
             this.btnRemoveAll = new Quest.Tuning.Common.DevExpressCtrls.DevExpressSimpleButton();
-            this.pumOrderBy = new DevExpress.XtraBars.PopupMenu();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.pumOrderBy = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();

@@ -42,11 +42,11 @@ namespace Quest.Tuning.Oracle.Inspector
         {
             InitializeComponent();
             InitUI();
-            // Replaces the time InitUI set with the next whole minute, dropping seconds. Example:
-            // 14:59:30 becomes "15:0", parsed as today at 15:00:00.
+            // Replaces the time InitUI set with the next whole minute, dropping seconds and
+            // keeping its date. Example: 23:59:30 becomes tomorrow at 00:00:00.
             System.DateTime time = System.DateTime.Now;
             time = time.AddMinutes(1);
-            edtTimeEdit.Time = Convert.ToDateTime(string.Format("{0}:{1}", time.Hour.ToString(), time.Minute.ToString()));
+            edtTimeEdit.Time = new DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, 0);
         }
 
         /// <summary>

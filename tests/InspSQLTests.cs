@@ -40,6 +40,14 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.StartsWith("<Plan>", lSQL.DBMSXPlan);
             Assert.Contains("SELECT STATEMENT", lSQL.DBMSXPlan);
             Assert.Equal("slow at month end", lSQL.UserComment);
+
+            // Its own XML loads back whole.
+            InspSQL lBack = new InspSQL(lSQL.ToXML());
+            Assert.Equal(TInspSQLTextFormatted.True, lBack.Formatted);
+            Assert.Equal(TInspExecutionPlanStatus.NotFound, lBack.PlanStatus);
+            Assert.Equal("No plan in V$SQL_PLAN", lBack.PlanMsg);
+            Assert.Equal(lSQL.DBMSXPlan, lBack.DBMSXPlan);
+            Assert.Equal("slow at month end", lBack.UserComment);
         }
 
         [Fact]

@@ -45,13 +45,13 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
         }
 
         [Fact]
-        public void ALetterSetWithNoLabelSendsNoEntry()
+        public void EverySQLTypeButMergeGivesItsLabel()
         {
             InspJob lJob = new InspJob();
             lJob.SQLType = "SIUD";
             InspectSGACustomUsageStatistics.CurrentJob = lJob;
 
-            Assert.Empty(InspectSGACustomUsageStatistics.UsageStatistics_Custom_InspectSGA_SQL_Type_to_Collect());
+            Assert.Equal("SELECT + UPDATE + INSERT + DELETE", InspectSGACustomUsageStatistics.UsageStatistics_Custom_InspectSGA_SQL_Type_to_Collect()["SQL Type to Collect"]);
         }
     }
 }

@@ -160,6 +160,8 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
                         lSessions.SelectRow(i);
                         Handle(w, MonitorSessions, "grdViewSID_KeyUp", new KeyEventArgs(Keys.Space));
                     }
+                // A day picked in the calendar, then the end time.
+                ((MonthCalendar)Find<DevExpress.XtraScheduler.DateNavigator>(w, MonitorTime, "calMonitorMonthCalendar").Controls[0]).SetDate(DateTime.Today.AddDays(1));
                 lStart = Find<TimeEdit>(w, MonitorTime, "edtStartTimeSpin").Time;
                 Find<TimeEdit>(w, MonitorTime, "edtUnitTimeSpin").Time = lStart.AddMinutes(90);
                 Find<SpinEdit>(w, MonitorTime, "edtInterval").Value = 5000;
@@ -174,6 +176,7 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
             Assert.Equal(1, lJob.BySessionID);
             Assert.Equal(0, lJob.WholeServer);
             Assert.Equal("21,47", lJob.SessionID);
+            Assert.Equal(DateTime.Today.AddDays(1), lJob.StartAt.Date);
             Assert.Equal(lStart, lJob.StartAt);
             Assert.Equal(lStart.AddMinutes(90), lJob.EndAt);
             Assert.Equal(90 * 60 * 1000, lJob.Duration);
@@ -254,6 +257,17 @@ namespace Quest.Tuning.Oracle.Inspector.Tests
                 Kind(w, 1);
                 Name(w, "Job");
                 Find<DevExpressRadioGroup>(w, MonitorSessions, "radMonitorBy").SelectedIndex = 1;
+            }) };
+            yield return new object[] { "SID with end past", rcInspectorUI.TheSelectedInspectTimeIsPassed, (Action<frmAddInspectorWizard>)(w =>
+            {
+                Kind(w, 1);
+                Name(w, "Job");
+                Find<DevExpressRadioGroup>(w, MonitorSessions, "radMonitorBy").SelectedIndex = 1;
+                DevExpressGridView lSessions = Find<DevExpressGridControl>(w, MonitorSessions, "grdSessionID").MainView as DevExpressGridView;
+                lSessions.FocusedRowHandle = 0;
+                lSessions.SelectRow(0);
+                Handle(w, MonitorSessions, "grdViewSID_KeyUp", new KeyEventArgs(Keys.Space));
+                Find<TimeEdit>(w, MonitorTime, "edtStartTimeSpin").Time = DateTime.Now.AddMinutes(-10);
             }) };
             yield return new object[] { "time past", rcInspectorUI.TheSelectedInspectTimeIsPassed, (Action<frmAddInspectorWizard>)(w =>
             {
