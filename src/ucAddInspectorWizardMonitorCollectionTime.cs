@@ -214,6 +214,9 @@ namespace Quest.Tuning.Oracle.Inspector
 
                 // Start Time + Unit Duration
                 edtUnitTimeSpin.Time = edtStartTimeSpin.Time.AddMinutes(edtUnitDurationSpin.Time.Minute).AddHours(edtUnitDurationSpin.Time.Hour);
+                // An end time that is already this value raises no change event to set the flag
+                // back, and the user's next end time would then be skipped.
+                IsUserUpdateUnitTime = true;
             }
             catch (Exception ex)
             {
@@ -233,9 +236,6 @@ namespace Quest.Tuning.Oracle.Inspector
                 // Moving the start shifts the end time by the same amount, so the duration stays
                 // fixed.
                 UpdateUnitTimeSpin();
-                // The start's own change has already moved the end time, so this call raises no
-                // change event to set the flag back, and the user's next end time would be skipped.
-                IsUserUpdateUnitTime = true;
 
                 UpdateStartEndDateTime();
             }
